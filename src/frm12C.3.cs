@@ -383,6 +383,7 @@ namespace CalbeZo
       // This must stay ahead of the WindowState and size changes below. Those raise Resize, and
       // with the flag still false, Form1_Resize would call LandScape again from inside itself.
       this.bool_LandScape = true;
+      Module2.bool_LandPtrt = true;
       // The form is maximized first, then sized to the 320x240 landscape screen.
       this.WindowState = FormWindowState.Maximized;
       this.Height = 240;
@@ -505,6 +506,7 @@ namespace CalbeZo
       this.PictureBox1.Image = this.TopList.Images[0];
       // This must come before the size changes, for the same reentrancy reason as in LandScape.
       this.bool_Potrait = true;
+      Module2.bool_LandPtrt = false;
       // Normal rather than Maximized, so the explicit 240x294 size below takes effect.
       this.WindowState = FormWindowState.Normal;
       this.Height = 294;

@@ -353,7 +353,7 @@ namespace CalbeZo
                                 if (toggle_f)
                                 {
                                     if (Module2.bool_LandPtrt)
-                                        Application.Exit();
+                                        Close();
                                 }
                                 else
                                 {
@@ -455,6 +455,7 @@ namespace CalbeZo
                                     // GTO only arms bool_Pending; the step number comes from the
                                     // following digit keys in CheckGoto.
                                     bool_Pending = true;
+                                    str_temp = "";
                                 }
                                 else
                                 {
@@ -716,7 +717,7 @@ namespace CalbeZo
 
                         case "Exit":
                             {
-                                Application.Exit();
+                                Close();
                                 break;
                             }
 
@@ -904,8 +905,8 @@ namespace CalbeZo
                 else if (Strings.Len(str_temp) >= 3)
                 {
                     // In run mode bool_Pending stays set after the number is complete. It and
-                    // str_temp are cleared only when a later key that is neither "." nor numeric
-                    // reaches the end of this method.
+                    // str_temp are cleared when a later key that is neither "." nor numeric
+                    // reaches the end of this method; g GTO clears str_temp as it arms.
                     if (int_ProgMode == 0)
                     {
                         int_Start = Conversions.ToInteger(str_temp);

@@ -8,40 +8,6 @@ namespace CalbeZo
 {
 	public partial class frm12C : Form
 	{
-		public bool toggle_f;
-		public bool toggle_g;
-		public bool bool_Pending;
-		public bool bool_Store;
-		public bool bool_Recall;
-		public bool bool_SingleStep;
-		double dbl_temp;
-		int int_temp;
-		int int_temp1;
-		int FuncType;
-		int int_Fid1;
-		/// <summary>
-		/// Program steps live in slots 1 to 399, and slot 0 is reserved. For each step, arr_Goto[i,
-		/// 1] holds the jump target, and arr_StoRcl[i, 0] and [i, 1] hold the operator and
-		/// register.
-		/// </summary>
-		int[] arr_Prgm = new int[400];
-		int[,] arr_Goto = new int[400, 2];
-		int[,] arr_StoRcl = new int[400, 2];
-		int int_Status;
-		int int_AlgStatus;
-		int int_ProgMode;
-		int int_DateMode;
-		int int_RpnAlg;
-		int int_CurrOperator;
-		int int_Start;
-		int int_Finish;
-		int int_Mxlen;
-		int int_lstSavedStatus;
-		int int_StoreOperator;
-		private int int_StepCnt;
-		string str_temp;
-		StackClass Stack;
-		public int j, k;
 		public object BackStep()
 		{
 			object a = default;

@@ -575,14 +575,14 @@ namespace CalbeZo
 			// For field 0 above 2, the part of the leap term is subtracted and the leap count uses
 			// field 2. Otherwise it uses field 2 − 1.
 			if (Conversions.ToInteger(MyArray[0]) > 2) {
-				int_sub = (int)Math.Round(0.4 * Conversions.ToInteger(MyArray[0]) + 2.3);
+				int_sub = (int)(0.4 * Conversions.ToInteger(MyArray[0]) + 2.3);
 				dbl_ldp = Conversions.ToInteger(MyArray[2]);
 			} else if (Conversions.ToInteger(MyArray[0]) <= 2) {
 				int_sub = 0;
 				dbl_ldp = Conversions.ToInteger(MyArray[2]) - 1;
 			}
 
-			return (365 * Conversions.ToInteger(MyArray[2]) + 31 * (Conversions.ToDouble(MyArray[0]) - 1) + Conversions.ToDouble(MyArray[1]) + (int)Math.Round(dbl_ldp / 4)) - int_sub;
+			return (365 * Conversions.ToInteger(MyArray[2]) + 31 * (Conversions.ToDouble(MyArray[0]) - 1) + Conversions.ToDouble(MyArray[1]) + (int)(dbl_ldp / 4)) - int_sub;
 		}
 
 		public double op2(string str)

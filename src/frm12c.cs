@@ -548,6 +548,10 @@ namespace CalbeZo
 		bool bool_Run;
 		double dbl_temp;
 		double dbl_temp1;
+		/// <summary>
+		/// The period count where amortization began (Amortize).
+		/// </summary>
+		double n;
 		int int_temp;
 		int int_temp1;
 		int FuncType;
