@@ -52,5 +52,11 @@ namespace CalbeZo.Tests
             }
             return form.txtdate.Text;
         }
+
+        public static void AssertError(frm12C form, int error)
+        {
+            Assert.True(form.txtError.Visible);
+            Assert.Equal("ERROR     " + error, form.txtError.Text);
+        }
     }
 }

@@ -5,12 +5,6 @@ namespace CalbeZo.Tests
 {
     public class DateStatsTests
     {
-        static void AssertError(frm12C form, int error)
-        {
-            Assert.True(form.txtError.Visible);
-            Assert.Equal("ERROR     " + error, form.txtError.Text);
-        }
-
         [Fact]
         public void DateAddsDaysAndGivesTheWeekday()
         {
@@ -22,7 +16,7 @@ namespace CalbeZo.Tests
             Assert.Equal("", form.lbl_Dmy_Mdy.Text);
             Assert.Equal("06,13,2024 4", Calc.Press(form, "5.142024 Enter 30 g Date"));
             Calc.Press(form, "31.022024 Enter 5 g Date");
-            AssertError(form, 8);
+            Calc.AssertError(form, 8);
         }
 
         [Fact]
@@ -36,7 +30,7 @@ namespace CalbeZo.Tests
             Assert.Equal(3, Module2.StackMain[1]);
             Assert.Equal("365.00", Calc.Press(form, "1.032023 Enter 29.022024 g Datediff"));
             Calc.Press(form, "1.012024 Enter 32.012024 g Datediff");
-            AssertError(form, 8);
+            Calc.AssertError(form, 8);
         }
 
         [Fact]
@@ -63,7 +57,7 @@ namespace CalbeZo.Tests
             foreach (string keys in new[] { "g Meanx", "g Xw", "1 SumE+ g sd", "g Yr" })
             {
                 Calc.Press(form, keys);
-                AssertError(form, 2);
+                Calc.AssertError(form, 2);
             }
             Calc.Press(form, "2 SumE+ f Cle");
             Assert.Equal(0, Module2.StackRegister[1]);

@@ -4,12 +4,6 @@ namespace CalbeZo.Tests
 {
     public class FinanceTests
     {
-        static void AssertError(frm12C form, int error)
-        {
-            Assert.True(form.txtError.Visible);
-            Assert.Equal("ERROR     " + error, form.txtError.Text);
-        }
-
         [Fact]
         public void TimeValueOfMoneyStoresRecallsAndSolves()
         {
@@ -34,9 +28,9 @@ namespace CalbeZo.Tests
         {
             var form = Calc.Open();
             Calc.Press(form, "0 Pmt N");
-            AssertError(form, 5);
+            Calc.AssertError(form, 5);
             Calc.Press(form, "0 f Amort");
-            AssertError(form, 5);
+            Calc.AssertError(form, 5);
         }
 
         [Fact]
@@ -53,13 +47,13 @@ namespace CalbeZo.Tests
         {
             var form = Calc.Open();
             Calc.Press(form, "100 g Cfo 100 g Cfj f Irr");
-            AssertError(form, 3);
+            Calc.AssertError(form, 3);
             Calc.Press(form, "1 Chs g Cfo 2 g Cfj 2 Chs g Cfj f Irr");
-            AssertError(form, 7);
+            Calc.AssertError(form, 7);
             Calc.Press(form, "31 N f Npv");
-            AssertError(form, 6);
+            Calc.AssertError(form, 6);
             Calc.Press(form, "2.5 g Nj");
-            AssertError(form, 6);
+            Calc.AssertError(form, 6);
         }
 
         [Fact]
@@ -85,7 +79,7 @@ namespace CalbeZo.Tests
             Assert.Equal("86.41", Calc.Press(form, "8 I 6 Pmt 1.012024 Enter 1.012034 f Price"));
             Assert.Equal("6.38", Calc.Press(form, "90 Pv 5 Pmt 1.012024 Enter 1.012034 f Ytm"));
             Calc.Press(form, "30.022024 Enter 1.012034 f Ytm");
-            AssertError(form, 8);
+            Calc.AssertError(form, 8);
         }
 
         [Fact]
@@ -97,7 +91,7 @@ namespace CalbeZo.Tests
             Assert.Equal("2,400.00", Calc.Press(form, "2 f Soyd"));
             Assert.Equal("2,400.00", Calc.Press(form, "200 I 2 f Db"));
             Calc.Press(form, "2.5 f Sl");
-            AssertError(form, 5);
+            Calc.AssertError(form, 5);
         }
     }
 }

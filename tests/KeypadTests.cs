@@ -4,12 +4,6 @@ namespace CalbeZo.Tests
 {
     public class KeypadTests
     {
-        static void AssertError(frm12C form, int error)
-        {
-            Assert.True(form.txtError.Visible);
-            Assert.Equal("ERROR     " + error, form.txtError.Text);
-        }
-
         [Fact]
         public void NumberEntryShowsWhatIsKeyedAndFormatsItAfterwards()
         {
@@ -51,7 +45,7 @@ namespace CalbeZo.Tests
         {
             var form = Calc.Open();
             Calc.Press(form, "7 Enter 0 Div");
-            AssertError(form, 0);
+            Calc.AssertError(form, 0);
             Assert.Equal(7, Module2.StackMain[1]);
             Calc.Press(form, "1");
             Assert.False(form.txtError.Visible);
@@ -99,7 +93,7 @@ namespace CalbeZo.Tests
                                             "0 Enter 5 Tpct", "0 Enter 5 Dpct", "2.5 g Factn", "171 g Factn" })
             {
                 Calc.Press(form, keys);
-                AssertError(form, 0);
+                Calc.AssertError(form, 0);
             }
             Assert.Equal("8.00", Calc.Press(form, "2 Chs Enter 3 YpowX Chs"));
         }
@@ -121,7 +115,7 @@ namespace CalbeZo.Tests
             Assert.Equal(1.75, Module2.StackRegister[13]);
             Assert.Equal("60.00", Calc.Press(form, "3 Rcl Mul 1"));
             Calc.Press(form, "0 Sto Div 1");
-            AssertError(form, 0);
+            Calc.AssertError(form, 0);
             Assert.Equal(20, Module2.StackRegister[1]);
             Calc.Press(form, "f Reg");
             Assert.Equal(0, Module2.StackRegister[1]);

@@ -15,6 +15,7 @@ namespace CalbeZo.Tests
             Assert.Equal("", form.lbl_Prgm.Text);
             Assert.Equal("10.00", Calc.Press(form, "5 Rs"));
             Assert.Equal("14.00", Calc.Press(form, "7 Rs"));
+            Assert.Equal("12.00", Calc.Press(form, "3 Enter 4 g Gto 003 Rs"));
         }
 
         [Fact]
@@ -79,8 +80,7 @@ namespace CalbeZo.Tests
                 Calc.Press(form, "Add");
             Assert.False(form.txtError.Visible);
             Calc.Press(form, "Add");
-            Assert.True(form.txtError.Visible);
-            Assert.Equal("ERROR     4", form.txtError.Text);
+            Calc.AssertError(form, 4);
         }
     }
 }
