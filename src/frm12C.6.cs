@@ -559,9 +559,10 @@ namespace CalbeZo
 		{
 			//	Subtract the two dates
 			var dblDate = new double[2];
-			// Element 0 is the actual-day difference and element 1 the 30/360 difference.
+			// Element 0 is the actual-day difference and element 1 the 30/360 difference; str is
+			// the second date (X) and str1 the first (Y).
 			dblDate[0] = op1(str) - op1(str1);
-			dblDate[1] = op2(str) - op2(str, str1);
+			dblDate[1] = op2(str1, str) - op2(str1);
 			return dblDate;
 		}
 

@@ -28,6 +28,8 @@ namespace CalbeZo.Tests
             Assert.Equal(60, Module2.StackMain[1]);
             Assert.Equal("2.00", Calc.Press(form, "28.022024 Enter 1.032024 g Datediff"));
             Assert.Equal(3, Module2.StackMain[1]);
+            Calc.Press(form, "31.012024 Enter 1.032024 g Datediff");
+            Assert.Equal(31, Module2.StackMain[1]);
             Assert.Equal("365.00", Calc.Press(form, "1.032023 Enter 29.022024 g Datediff"));
             Calc.Press(form, "1.012024 Enter 32.012024 g Datediff");
             Calc.AssertError(form, 8);
