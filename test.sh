@@ -4,13 +4,7 @@
 set -euo pipefail
 cd "$(dirname "$0")"
 
-missing=""
-command -v mono >/dev/null || missing="mono-devel"
-command -v Xvfb >/dev/null || missing="$missing xvfb"
-if [ -n "$missing" ]; then
-  apt-get update
-  DEBIAN_FRONTEND=noninteractive apt-get install -y $missing
-fi
+bash install.sh
 
 dotnet build -nologo tests/CalbeZo.Tests.csproj
 
