@@ -218,7 +218,7 @@ namespace CalbeZo
             bool result = default;
             if (Math.Sign(value) < 0)
             {
-                if (value <= -double.Epsilon | value >= double.MinValue)
+                if (value >= -double.Epsilon | value <= double.MinValue)
                     result = true;
             }
             else if (Math.Sign(value) > 0)
@@ -318,17 +318,16 @@ namespace CalbeZo
                         return true;
                     break;
                 case 94:
-                    // The checked cast throws OverflowException when the rounded X is outside the
-                    // int range, instead of returning true.
-                    if (Module2.StackFinance[1] <= 0 | Module2.StackFinance[1] > 100000000000.0 | Module2.StackMain[0] <= 0 | Math.Abs(Module2.StackMain[0]) - Math.Abs(checked((int)Math.Round(Module2.StackMain[0]))) > 0)
+                    // X must be a positive whole number.
+                    if (Module2.StackFinance[1] <= 0 | Module2.StackFinance[1] > 100000000000.0 | Module2.StackMain[0] <= 0 | Math.Abs(Module2.StackMain[0]) - Math.Floor(Math.Abs(Module2.StackMain[0])) > 0)
                         return true;
                     break;
                 case 95:
-                    if (Module2.StackFinance[1] <= 0 | Module2.StackFinance[1] > 100000000000.0 | Module2.StackMain[0] <= 0 | Math.Abs(Module2.StackMain[0]) - Math.Abs(checked((int)Math.Round(Module2.StackMain[0]))) > 0)
+                    if (Module2.StackFinance[1] <= 0 | Module2.StackFinance[1] > 100000000000.0 | Module2.StackMain[0] <= 0 | Math.Abs(Module2.StackMain[0]) - Math.Floor(Math.Abs(Module2.StackMain[0])) > 0)
                         return true;
                     break;
                 case 96:
-                    if (Module2.StackFinance[1] <= 0 | Module2.StackFinance[1] > 100000000000.0 | Module2.StackMain[0] <= 0 | Math.Abs(Module2.StackMain[0]) - Math.Abs(checked((int)Math.Round(Module2.StackMain[0]))) > 0)
+                    if (Module2.StackFinance[1] <= 0 | Module2.StackFinance[1] > 100000000000.0 | Module2.StackMain[0] <= 0 | Math.Abs(Module2.StackMain[0]) - Math.Floor(Math.Abs(Module2.StackMain[0])) > 0)
                         return true;
                     break;
                 case 100:

@@ -294,7 +294,7 @@ namespace CalbeZo
       this.cmdrnd.Left = 103;
       this.cmdrnd.Top = 64;
       this.cmdirr.Left = 132;
-      this.cmdirr.Top = 65;
+      this.cmdirr.Top = 64;
       this.cmdCHS.Left = 161;
       this.cmdCHS.Top = 64;
       this.cmd7.Left = 190;
@@ -371,6 +371,8 @@ namespace CalbeZo
       this.txtdate.Height = 42;
       this.txtError.Width = 306;
       this.txtError.Height = 42;
+      this.txtval.Width = 306;
+      this.txtval.Height = 42;
       // Loaded from a fixed absolute path each time landscape is entered. The Bitmap constructor
       // throws if the file is missing, which would abort the rest of this layout.
       Bitmap bitmap = new Bitmap("\\Program Files\\CalbeZo\\Top1.bmp");

@@ -15,7 +15,7 @@ namespace CalbeZo
         private void ClickButton(object sender, EventArgs e)
         {
             PictureButton objButton;
-            int fid = default;
+            int fid = -1;
             try
             {
                 objButton = (PictureButton)sender;
@@ -135,7 +135,7 @@ namespace CalbeZo
                                 if (toggle_f)
                                 {
                                     // f RCL and f CLx act only when Module2.bool_LandPtrt is set;
-                                    // otherwise fid keeps its default 0.
+                                    // otherwise fid keeps its default -1, which CheckGoto passes over.
                                     if (Module2.bool_LandPtrt)
                                     {
                                         fid = 85;
@@ -753,9 +753,11 @@ namespace CalbeZo
                             {
                                 if (toggle_f)
                                 {
-                                    // f on the point key still enters the decimal point as fid 11
-                                    // and also sets Module2.bool_Scientific.
+                                    // f on the point key keeps fid 11, marks the key with
+                                    // bool_Num as f on a digit key does, and sets
+                                    // Module2.bool_Scientific.
                                     fid = 11;
+                                    bool_Num = true;
                                     Module2.bool_Scientific = true;
                                 }
                                 else if (toggle_g)
@@ -904,12 +906,12 @@ namespace CalbeZo
                 }
                 else if (Strings.Len(str_temp) >= 3)
                 {
-                    // In run mode bool_Pending stays set after the number is complete. It and
-                    // str_temp are cleared when a later key that is neither "." nor numeric
-                    // reaches the end of this method; g GTO clears str_temp as it arms.
+                    // A complete number ends the GTO in both modes; str_temp is cleared by the
+                    // next key that reaches the end of this method, and g GTO clears it as it arms.
                     if (int_ProgMode == 0)
                     {
                         int_Start = Conversions.ToInteger(str_temp);
+                        bool_Pending = false;
                     }
                     else
                     {
@@ -1082,11 +1084,13 @@ namespace CalbeZo
                 // In program mode no key is executed here. Each key that gets past CheckGoto is
                 // stored as a program step instead.
                 Module2.int_PrgmCount += 1;
-                // Past 399 steps, recording stops only when Check_Errors(999) returns true.
+                // Past 399 steps, recording stops only when Check_Errors(999) returns true, and
+                // the count goes back to 399.
                 if (Module2.int_PrgmCount > 399)
                 {
                     if (Conversions.ToBoolean(Check_Errors(999)))
                     {
+                        Module2.int_PrgmCount -= 1;
                         return result;
                     }
                 }

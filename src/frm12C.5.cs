@@ -64,6 +64,7 @@ namespace CalbeZo
 				int_Start = 1;
 			int_Finish = Module2.int_PrgmCount;
 			int_Status = 2;
+			h = 0;
 			RunProgram();
 			object a = default;
 			return a;
@@ -107,7 +108,8 @@ namespace CalbeZo
 						int_Start = arr_Goto[a, 1];
 						int_Finish = a;
 						// h counts nested backward jumps and is kept in a field. Past 20 the run
-						// returns instead of recursing deeper, and h is reset only there.
+						// returns instead of recursing deeper; h is reset there and as each run
+						// starts.
 						h += 1;
 
 						if (h > 20)
@@ -496,13 +498,13 @@ namespace CalbeZo
 		}
 		void Exponent()
 		{
-			// A second E, or E outside digit entry, pushes X and starts a fresh "1e" entry.
+			// A second E, or E outside digit entry, pushes X and starts a fresh "1E" entry.
 			if (Strings.InStr(txtval.Text, "E", CompareMethod.Binary) == 0 & int_Status == 0)
 				txtval.Text = txtval.Text + "E";
 			else
 			{
 				Stack.PushStack();
-				txtval.Text = "1e";
+				txtval.Text = "1E";
 			}
 
 			int_Status = 0;
@@ -709,11 +711,11 @@ namespace CalbeZo
 		}
 		void ShowDisplaySTO_RCL(int fid)
 		{
-			// The count is raised before the limit check. Because slot 0 is reserved, 399 steps
-			// fill the 400-slot arrays.
+			// The count is raised before the limit check, and lowered again past 399 steps.
 			Module2.int_PrgmCount += 1;
 			if (Module2.int_PrgmCount > 399 && Conversions.ToBoolean(Check_Errors(999)))
 			{
+				Module2.int_PrgmCount -= 1;
 			}
 			else
 			{
@@ -760,6 +762,11 @@ namespace CalbeZo
 		void ShowFinance(int StoRcl, int fid)
 		{
 			Module2.int_PrgmCount += 1;
+			if (Module2.int_PrgmCount > 399 && Conversions.ToBoolean(Check_Errors(999)))
+			{
+				Module2.int_PrgmCount -= 1;
+				return;
+			}
 			int_temp = Conversions.ToInteger(Strings.Mid(txtdate.Text, 1, 3));
 			int a;
 			if (Module2.int_PrgmCount - int_temp > 1)

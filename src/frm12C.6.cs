@@ -103,13 +103,14 @@ namespace CalbeZo
 		/// Inserts a code-65 instruction just after the line number held in the first three
 		/// characters of txtdate, with the line number parsed from str_temp as its target. The
 		/// count is raised before the 399 check, so Check_Errors(999) alone decides whether to
-		/// stop.
+		/// stop; it then goes back to 399.
 		/// </summary>
 		private void ShowDisplay()
 		{
 			Module2.int_PrgmCount = Module2.int_PrgmCount + 1;
 
 			if (Module2.int_PrgmCount > 399 && Conversions.ToBoolean(Check_Errors(999))) {
+				Module2.int_PrgmCount -= 1;
 				return;
 			}
 
@@ -159,7 +160,7 @@ namespace CalbeZo
 
 				switch (arr_Prgm[int_temp]) {
 					case 65:
-						txtdate.Text = txtdate.Text + Module2.str_FuncName[64] + "  " + AddZeroes(int_temp);
+						txtdate.Text = txtdate.Text + Module2.str_FuncName[64] + "  " + AddZeroes(arr_Goto[int_temp, 1]);
 						break;
 
 					case 91:
@@ -758,7 +759,10 @@ namespace CalbeZo
 				semiYield = Module2.StackFinance[2] / 200;
 				couponRate = Module2.StackFinance[4] / 2;
 
-				ValidateDate(51);
+				if (Operators.CompareString(ValidateDate(51), "ERROR 8", false) == 0) {
+					Check_Errors(1000);
+					return;
+				}
 
 				dbl_temp = Stack.ReturnX() / 360;
 				N = Math.Floor(Math.Abs(dbl_temp));
@@ -873,7 +877,7 @@ namespace CalbeZo
 
 		/// <summary>
 		/// Solves PV(1+i)^n + PMT·((1+i)^n − 1)/i + FV = 0 for i and returns it as a percent. Any
-		/// exception returns 0.
+		/// exception returns 0. With no solution it shows ERROR 5 and returns i unchanged.
 		/// </summary>
 		private double CalculateInterest()
 		{
@@ -902,6 +906,7 @@ namespace CalbeZo
 					guess = -y / x / z / z;
 				}
 
+				int int_cnt = 0;
 				while (true) {
 					// Computes (1+g)^n through ln1 to keep precision when g is small.
 					double temp = Math.Exp(z * ln1(guess));
@@ -910,9 +915,15 @@ namespace CalbeZo
 					double dguess = (temp1 + (y * guess - x) * z / (1 + guess)) / guess;
 					oldguess = guess + temp2 / dguess;
 
-					// The loop stops only when the relative change falls below 1e−15.
+					// The loop stops when the relative change falls below 1e−15, or with ERROR 5
+					// when it has not after 100 steps or the guess is NaN (ln1 never ends on NaN).
 					if (Math.Abs((oldguess - guess) / oldguess) < 0.000000000000001) {
 						break;
+					}
+					int_cnt = int_cnt + 1;
+					if (int_cnt > 99 | double.IsNaN(oldguess)) {
+						Check_Errors(997);
+						return Module2.StackFinance[2];
 					}
 					guess = oldguess;
 				}

@@ -97,7 +97,7 @@ namespace CalbeZo
                 txtval.Text = "0.";
             // A text ending in "E" is completed with a zero before it is parsed, so "1.5E" is
             // stored as 1.5E0.
-            if (Strings.Len(txtval.Text) == Strings.InStr(txtval.Text, "E", CompareMethod.Binary))
+            if (Strings.Len(txtval.Text) == Strings.InStr(txtval.Text, "E", CompareMethod.Binary) && Strings.Len(txtval.Text) > 0)
                 Module2.StackMain[0] = Conversions.ToDouble(txtval.Text + "0");
             else if (Strings.Len(txtval.Text) == Strings.InStr(Strings.Len(txtval.Text), txtval.Text, "-", CompareMethod.Binary) && Strings.Len(txtval.Text) > 1)
                 Module2.StackMain[0] = Conversions.ToDouble(txtval.Text + "0");

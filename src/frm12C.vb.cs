@@ -119,8 +119,10 @@ namespace CalbeZo
                         {
                             // Sum-of-the-years'-digits amount for year k is (PV − FV)·(n + 1 −
                             // k)/(n(n + 1)/2). PV − FV 9000, n 5 and k 2 give 9000·4/15 = 2400.
+                            // What remains after years 1..k is (PV − FV)·(n − k)(n + 1 − k)/(n(n +
+                            // 1)), here 3600.
                             dbl_temp = (Module2.StackFinance[3] - Module2.StackFinance[5]) * (Module2.StackFinance[1] + 1.0 - this.Stack.ReturnX()) / (Module2.StackFinance[1] * (Module2.StackFinance[1] + 1.0) / 2.0);
-                            dbl_temp1 = Module2.StackFinance[3] - Module2.StackFinance[5] - dbl_temp;
+                            dbl_temp1 = (Module2.StackFinance[3] - Module2.StackFinance[5]) * (Module2.StackFinance[1] - this.Stack.ReturnX()) * (Module2.StackFinance[1] + 1.0 - this.Stack.ReturnX()) / (Module2.StackFinance[1] * (Module2.StackFinance[1] + 1.0));
                             this.Write_Text(dbl_temp1);
                             this.Stack.PushStack();
                             this.Write_Text(dbl_temp);
@@ -640,15 +642,15 @@ namespace CalbeZo
             checked
             {
                 // With bool_Num set, key code fid sets DecP to fid − 1 and fixed format replaces
-                // scientific.
-                if (bool_Num)
+                // scientific; f . (fid 11) only shows X in the scientific format.
+                if (bool_Num & fid != 11)
                 {
                     Module2.DecP = fid - 1;
                     Module2.bool_Scientific = false;
                     this.Show_Label(txtval.Text);
                     this.int_Status = 1;
                 }
-                else if (Module2.bool_Scientific)
+                else if (Module2.bool_Scientific & bool_Num)
                 {
                     this.Show_Label(txtval.Text);
                     this.int_Status = 1;
@@ -876,7 +878,9 @@ namespace CalbeZo
 
                     case 82:
                         {
-                            if (Module2.StackRegister[1] == 0.0 | Module2.StackRegister[1] * Module2.StackRegister[5] - Math.Pow(Module2.StackRegister[4], 2.0) == 0.0)
+                            // Equal x values zero the slope divisor, equal y values the divisor of r.
+                            if (Module2.StackRegister[1] == 0.0 | Module2.StackRegister[1] * Module2.StackRegister[3] - Math.Pow(Module2.StackRegister[2], 2.0) == 0.0
+                                | Module2.StackRegister[1] * Module2.StackRegister[5] - Math.Pow(Module2.StackRegister[4], 2.0) == 0.0)
                                 return 2;
                             break;
                         }
@@ -1015,6 +1019,11 @@ namespace CalbeZo
                     case 998:
                         {
                             return 7;
+                        }
+
+                    case 997:
+                        {
+                            return 5; // No interest rate solves the TVM equation
                         }
 
                     case 1000:

@@ -31,6 +31,8 @@ namespace CalbeZo.Tests
             Calc.AssertError(form, 5);
             Calc.Press(form, "0 f Amort");
             Calc.AssertError(form, 5);
+            Calc.Press(form, "10 N 100 Pv 10 Pmt 100 Fv I");
+            Calc.AssertError(form, 5);
         }
 
         [Fact]
@@ -80,6 +82,8 @@ namespace CalbeZo.Tests
             Assert.Equal("6.38", Calc.Press(form, "90 Pv 5 Pmt 1.012024 Enter 1.012034 f Ytm"));
             Calc.Press(form, "30.022024 Enter 1.012034 f Ytm");
             Calc.AssertError(form, 8);
+            Calc.Press(form, "30.022024 Enter 1.012034 f Price");
+            Calc.AssertError(form, 8);
         }
 
         [Fact]
@@ -89,6 +93,7 @@ namespace CalbeZo.Tests
             Assert.Equal("1,800.00", Calc.Press(form, "10000 Pv 1000 Fv 5 N 2 f Sl"));
             Assert.Equal(5400, Module2.StackMain[1]);
             Assert.Equal("2,400.00", Calc.Press(form, "2 f Soyd"));
+            Assert.Equal(3600, Module2.StackMain[1]);
             Assert.Equal("2,400.00", Calc.Press(form, "200 I 2 f Db"));
             Calc.Press(form, "2.5 f Sl");
             Calc.AssertError(form, 5);

@@ -19,6 +19,8 @@ namespace CalbeZo.Tests
             form.txtdate.TextChanged += (s, e) => shown.Add(form.txtdate.Text);
             Assert.Equal("-1.200000000E+003", Calc.Press(form, "f Prefix"));
             Assert.Contains("1200000000", shown);
+            Assert.Equal("2.500000000E+001", Calc.Press(form, "25 Enter"));
+            Assert.Equal("1.000000000E-002", Calc.Press(form, "Eex Chs 2 Enter"));
         }
 
         [Fact]

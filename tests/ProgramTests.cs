@@ -16,6 +16,7 @@ namespace CalbeZo.Tests
             Assert.Equal("10.00", Calc.Press(form, "5 Rs"));
             Assert.Equal("14.00", Calc.Press(form, "7 Rs"));
             Assert.Equal("12.00", Calc.Press(form, "3 Enter 4 g Gto 003 Rs"));
+            Assert.Equal("7.00", Calc.Press(form, "g Gto 003 7 Enter"));
         }
 
         [Fact]
@@ -41,6 +42,9 @@ namespace CalbeZo.Tests
             Assert.Equal("001      GTO  001", Calc.Press(form, "f Pr g Gto 001"));
             Assert.Equal("002      GTO  002", Calc.Press(form, "g Gto 002"));
             Assert.Equal(2, Module2.int_PrgmCount);
+            Calc.Press(form, "g Gto 007");
+            Assert.Equal("002      GTO  002", Calc.Press(form, "g Gto . 002"));
+            Assert.Equal("003      GTO  007", Calc.Press(form, "g Gto . 003"));
         }
 
         [Fact]
@@ -57,6 +61,14 @@ namespace CalbeZo.Tests
             Calc.Press(form, "f Pr f Prgm g X=0 g Gto 000 9 f Pr");
             Assert.Equal("0.00", Calc.Press(form, "Clx Rs"));
             Assert.Equal("9.00", Calc.Press(form, "4 Rs"));
+
+            // 001 RCL 0, 002 1, 003 -, 004 STO 0, 005 X=0, 006 GTO 000, 007 GTO 001: R0 counts down to 0
+            Calc.Press(form, "f Pr f Prgm Rcl 0 1 Minus Sto 0 g X=0 g Gto 000 g Gto 001 f Pr");
+            foreach (int run in new[] { 1, 2 })
+            {
+                Calc.Press(form, "15 Sto 0 Rs");
+                Assert.Equal(0, Module2.StackRegister[0]);
+            }
         }
 
         [Fact]
@@ -81,6 +93,11 @@ namespace CalbeZo.Tests
             Assert.False(form.txtError.Visible);
             Calc.Press(form, "Add");
             Calc.AssertError(form, 4);
+            Calc.Press(form, "Sto N");
+            Calc.AssertError(form, 4);
+            Assert.Equal(399, Module2.int_PrgmCount);
+            Calc.Press(form, "Bspc");
+            Assert.Equal(398, Module2.int_PrgmCount);
         }
     }
 }
