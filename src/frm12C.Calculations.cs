@@ -344,7 +344,7 @@ namespace CalbeZo
 			return functionReturnValue;
 		}
 
-		public double CalculateNornalDist()
+		public double CalculateNormalDist()
 		{
 			double functionReturnValue = 0;
 			double dblmean = -99;
@@ -356,7 +356,7 @@ namespace CalbeZo
 			//The 3 inputs are x2, mean, std
 			x2 = Stack.ReturnX();
 
-			// The lower bound is fixed at −99 and doLeft(−99) is 0, so the result is the area to
+			// The lower bound is fixed at −99 and AreaBelow(−99) is 0, so the result is the area to
 			// the left of X under a standard normal curve.
 			dblmean = 1 * dblmean;
 			x2 = 1 * x2;
@@ -366,7 +366,7 @@ namespace CalbeZo
 			dblmean = (dblmean - x1) / dblstd;
 			x2 = (x2 - x1) / dblstd;
 
-			double dbl2 = doLeft(x2) - doLeft(dblmean);
+			double dbl2 = AreaBelow(x2) - AreaBelow(dblmean);
 
 			functionReturnValue = dbl2;
 			return functionReturnValue;
@@ -376,7 +376,7 @@ namespace CalbeZo
 		/// Φ(z) = 0.5 + (1/√(2π)) Σ (−1)^k z^(2k+1) / ((2k+1)·2^k·k!), where 0.3989422804 is
 		/// 1/√(2π).
 		/// </summary>
-		public double doLeft(double z1)
+		public double AreaBelow(double z1)
 		{
 			// The area below z, summed as a series
 
@@ -562,12 +562,12 @@ namespace CalbeZo
 			var dblDate = new double[2];
 			// Element 0 is the actual-day difference and element 1 the 30/360 difference; str is
 			// the second date (X) and str1 the first (Y).
-			dblDate[0] = op1(str) - op1(str1);
-			dblDate[1] = op2(str1, str) - op2(str1);
+			dblDate[0] = ActualDayCount(str) - ActualDayCount(str1);
+			dblDate[1] = Day360Count(str1, str) - Day360Count(str1);
 			return dblDate;
 		}
 
-		public double op1(string str)
+		public double ActualDayCount(string str)
 		{
 			string[] MyArray = Strings.Split(str, "/", -1, CompareMethod.Binary);
 
@@ -587,7 +587,7 @@ namespace CalbeZo
 			return (365 * Conversions.ToInteger(MyArray[2]) + 31 * (Conversions.ToDouble(MyArray[0]) - 1) + Conversions.ToDouble(MyArray[1]) + (int)(dbl_ldp / 4)) - int_sub;
 		}
 
-		public double op2(string str)
+		public double Day360Count(string str)
 		{
 			string[] MyArray = Strings.Split(str, "/", -1, CompareMethod.Binary);
 			double dbl_modday = default(double);
@@ -600,7 +600,7 @@ namespace CalbeZo
 			return 360 * Conversions.ToInteger(MyArray[2]) + 30 * Conversions.ToInteger(MyArray[0]) + dbl_modday;
 		}
 
-		public double op2(string str, string str1)
+		public double Day360Count(string str, string str1)
 		{
 			string[] MyArray = Strings.Split(str, "/", -1, CompareMethod.Binary);
 			string[] MyArray1 = Strings.Split(str1, "/", -1, CompareMethod.Binary);
@@ -660,7 +660,7 @@ namespace CalbeZo
 		public string formatstringtodate(string str)
 		{
 			//	This formats the string into a date object
-			string[] HH = Strings.Split(str, ".", -1, CompareMethod.Binary);
+			string[] MyArray = Strings.Split(str, ".", -1, CompareMethod.Binary);
 			string strFormatDate;
 			string strTemp;
 			string strDate;
@@ -668,7 +668,7 @@ namespace CalbeZo
 
 			// Input with no dot, or longer than nine characters (the length of mm.ddyyyy), is
 			// rejected.
-			if (HH.GetUpperBound(0) < 1 | Strings.Len(str) > 9 | Strings.InStr(str, ".", CompareMethod.Binary) == 0) {
+			if (MyArray.GetUpperBound(0) < 1 | Strings.Len(str) > 9 | Strings.InStr(str, ".", CompareMethod.Binary) == 0) {
 				strFormatDate = "ERROR 8";
 			} else {
 
@@ -846,7 +846,7 @@ namespace CalbeZo
 			return functionReturnValue;
 		}
 
-		private double docalc1()
+		private double CalculateYTM()
 		{
 			double functionReturnValue = 0;
 			double ytm;

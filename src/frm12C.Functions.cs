@@ -156,8 +156,8 @@ namespace CalbeZo
                     case 61:
                         {
                             this.Stack.PushStack();
-                            // Y receives 1 − p and X receives p from CalculateNornalDist.
-                            dbl_temp = this.CalculateNornalDist();
+                            // Y receives 1 − p and X receives p from CalculateNormalDist.
+                            dbl_temp = this.CalculateNormalDist();
                             this.Write_Text(1.0 - dbl_temp);
                             this.Stack.PushStack();
                             this.Write_Text(dbl_temp);
@@ -551,7 +551,7 @@ namespace CalbeZo
 
                     case 34:
                         {
-                            Write_Text(docalc1());
+                            Write_Text(CalculateYTM());
                             int_Status = 1;
                             break;
                         }

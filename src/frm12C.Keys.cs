@@ -40,9 +40,9 @@ namespace CalbeZo
         /// handler for all keys, so it can tell them apart only through sender and the event
         /// arguments.
         /// </summary>
-        internal virtual PictureButton cmdbutton
+        internal virtual PictureButton cmdBackdrop
         {
-            get { return _cmdbutton; }
+            get { return _cmdBackdrop; }
             // On an instance member, Synchronized locks the form instance itself for the duration
             // of the set. The getter takes no lock.
             [MethodImpl(MethodImplOptions.Synchronized)]
@@ -51,11 +51,11 @@ namespace CalbeZo
                 // Detaching before the swap stops a replaced button from still driving
                 // ClickButton. The null check covers the first assignment, when no button is held
                 // yet.
-                if (_cmdbutton != null) _cmdbutton.Click -= ClickButton;
-                _cmdbutton = value;
+                if (_cmdBackdrop != null) _cmdBackdrop.Click -= ClickButton;
+                _cmdBackdrop = value;
                 // Because the old button is always detached first, assigning the same button again
                 // leaves exactly one subscription, not two. Assigning null leaves no button wired.
-                if (_cmdbutton != null) _cmdbutton.Click += ClickButton;
+                if (_cmdBackdrop != null) _cmdBackdrop.Click += ClickButton;
             }
         }
 
@@ -119,27 +119,27 @@ namespace CalbeZo
             }
         }
 
-        internal virtual PictureButton H6
+        internal virtual PictureButton cmdSto
         {
-            get { return _H6; }
+            get { return _cmdSto; }
             [MethodImpl(MethodImplOptions.Synchronized)]
             set
             {
-                if (_H6 != null) _H6.Click -= ClickButton;
-                _H6 = value;
-                if (_H6 != null) _H6.Click += ClickButton;
+                if (_cmdSto != null) _cmdSto.Click -= ClickButton;
+                _cmdSto = value;
+                if (_cmdSto != null) _cmdSto.Click += ClickButton;
             }
         }
 
-        internal virtual PictureButton H7
+        internal virtual PictureButton cmdRcl
         {
-            get { return _H7; }
+            get { return _cmdRcl; }
             [MethodImpl(MethodImplOptions.Synchronized)]
             set
             {
-                if (_H7 != null) _H7.Click -= ClickButton;
-                _H7 = value;
-                if (_H7 != null) _H7.Click += ClickButton;
+                if (_cmdRcl != null) _cmdRcl.Click -= ClickButton;
+                _cmdRcl = value;
+                if (_cmdRcl != null) _cmdRcl.Click += ClickButton;
             }
         }
 
@@ -215,27 +215,27 @@ namespace CalbeZo
             }
         }
 
-        internal virtual PictureButton A4
+        internal virtual PictureButton cmdEEX
         {
-            get { return _A4; }
+            get { return _cmdEEX; }
             [MethodImpl(MethodImplOptions.Synchronized)]
             set
             {
-                if (_A4 != null) _A4.Click -= ClickButton;
-                _A4 = value;
-                if (_A4 != null) _A4.Click += ClickButton;
+                if (_cmdEEX != null) _cmdEEX.Click -= ClickButton;
+                _cmdEEX = value;
+                if (_cmdEEX != null) _cmdEEX.Click += ClickButton;
             }
         }
 
-        internal virtual PictureButton A5
+        internal virtual PictureButton cmdRS
         {
-            get { return _A5; }
+            get { return _cmdRS; }
             [MethodImpl(MethodImplOptions.Synchronized)]
             set
             {
-                if (_A5 != null) _A5.Click -= ClickButton;
-                _A5 = value;
-                if (_A5 != null) _A5.Click += ClickButton;
+                if (_cmdRS != null) _cmdRS.Click -= ClickButton;
+                _cmdRS = value;
+                if (_cmdRS != null) _cmdRS.Click += ClickButton;
             }
         }
 
@@ -299,15 +299,15 @@ namespace CalbeZo
             }
         }
 
-        internal virtual PictureButton cmddev
+        internal virtual PictureButton cmddiv
         {
-            get { return _cmddev; }
+            get { return _cmddiv; }
             [MethodImpl(MethodImplOptions.Synchronized)]
             set
             {
-                if (_cmddev != null) _cmddev.Click -= ClickButton;
-                _cmddev = value;
-                if (_cmddev != null) _cmddev.Click += ClickButton;
+                if (_cmddiv != null) _cmddiv.Click -= ClickButton;
+                _cmddiv = value;
+                if (_cmddiv != null) _cmddiv.Click += ClickButton;
             }
         }
 
@@ -479,15 +479,15 @@ namespace CalbeZo
             }
         }
 
-        internal virtual PictureButton c6
+        internal virtual PictureButton cmdExit
         {
-            get { return _c6; }
+            get { return _cmdExit; }
             [MethodImpl(MethodImplOptions.Synchronized)]
             set
             {
-                if (_c6 != null) _c6.Click -= ClickButton;
-                _c6 = value;
-                if (_c6 != null) _c6.Click += ClickButton;
+                if (_cmdExit != null) _cmdExit.Click -= ClickButton;
+                _cmdExit = value;
+                if (_cmdExit != null) _cmdExit.Click += ClickButton;
             }
         }
 
@@ -572,12 +572,12 @@ namespace CalbeZo
         /// Load order matters. Images come first, then saved state, and the layout runs only after
         /// both are in place.
         /// </summary>
-        private void Form1_Load(object sender, EventArgs e)
+        private void frm12C_Load(object sender, EventArgs e)
         {
             LoadImages();
             // The error box starts hidden on every start, whatever state was saved.
             txtError.Visible = false;
-            // Saved state is loaded before LandScape or Potrait runs, so the layout step sees the
+            // Saved state is loaded before LandScape or Portrait runs, so the layout step sees the
             // restored values.
             Load_Data();
 
@@ -588,12 +588,12 @@ namespace CalbeZo
                 LandScape();
             else
             {
-                Potrait();
+                Portrait();
             }
 
             // The flag is set only after images, data and layout have all completed. If any
             // earlier step throws, it stays unset.
-            bool_Intialize = true;
+            bool_Initialize = true;
             BringToFront();
         }
 
@@ -602,7 +602,7 @@ namespace CalbeZo
         /// keeps the file open for as long as the bitmap lives, so the file cannot be replaced or
         /// deleted until then.
         /// </summary>
-        public Bitmap MakeBitmap3(Color color, int width, int height, int x, int y, string filepath)
+        public Bitmap MakeBitmap(Color color, int width, int height, int x, int y, string filepath)
         {
             // The Bitmap constructor throws if the path does not exist or does not hold a readable
             // image, and this method does not catch that.

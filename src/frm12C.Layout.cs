@@ -45,18 +45,18 @@ namespace CalbeZo
       this.cmdirr.ForeColor = Color.Black;
       this.cmdirr.BackgroundImage = this.ImageList1.Images[8];
       this.cmdirr.PressedImage = this.ImageList1.Images[9];
-      this.H6.Parent = (Control) this;
-      this.H6.Text = "Sto";
-      this.H6.Bounds = new Rectangle(172, 60, 26, 25);
-      this.H6.ForeColor = Color.Black;
-      this.H6.BackgroundImage = this.ImageList1.Images[10];
-      this.H6.PressedImage = this.ImageList1.Images[11];
-      this.H7.Parent = (Control) this;
-      this.H7.Text = "Rcl";
-      this.H7.Bounds = new Rectangle(205, 60, 26, 25);
-      this.H7.ForeColor = Color.Black;
-      this.H7.BackgroundImage = this.ImageList1.Images[12];
-      this.H7.PressedImage = this.ImageList1.Images[13];
+      this.cmdSto.Parent = (Control) this;
+      this.cmdSto.Text = "Sto";
+      this.cmdSto.Bounds = new Rectangle(172, 60, 26, 25);
+      this.cmdSto.ForeColor = Color.Black;
+      this.cmdSto.BackgroundImage = this.ImageList1.Images[10];
+      this.cmdSto.PressedImage = this.ImageList1.Images[11];
+      this.cmdRcl.Parent = (Control) this;
+      this.cmdRcl.Text = "Rcl";
+      this.cmdRcl.Bounds = new Rectangle(205, 60, 26, 25);
+      this.cmdRcl.ForeColor = Color.Black;
+      this.cmdRcl.BackgroundImage = this.ImageList1.Images[12];
+      this.cmdRcl.PressedImage = this.ImageList1.Images[13];
       this.cmdprice.Parent = (Control) this;
       this.cmdprice.Text = "Price_YpowX_SqrtX";
       this.cmdprice.Bounds = new Rectangle(7, 101, 26, 25);
@@ -93,18 +93,18 @@ namespace CalbeZo
       this.cmdCHS.ForeColor = Color.Black;
       this.cmdCHS.BackgroundImage = this.ImageList1.Images[24];
       this.cmdCHS.PressedImage = this.ImageList1.Images[25];
-      this.A4.Parent = (Control) this;
-      this.A4.Text = "Alg_Eex_Datediff";
-      this.A4.Bounds = new Rectangle(205, 101, 26, 25);
-      this.A4.ForeColor = Color.Black;
-      this.A4.BackgroundImage = this.ImageList1.Images[26];
-      this.A4.PressedImage = this.ImageList1.Images[27];
-      this.A5.Parent = (Control) this;
-      this.A5.Text = "Pr_Rs_Pse";
-      this.A5.Bounds = new Rectangle(7, 142, 26, 25);
-      this.A5.ForeColor = Color.Black;
-      this.A5.BackgroundImage = this.ImageList1.Images[28];
-      this.A5.PressedImage = this.ImageList1.Images[29];
+      this.cmdEEX.Parent = (Control) this;
+      this.cmdEEX.Text = "Alg_Eex_Datediff";
+      this.cmdEEX.Bounds = new Rectangle(205, 101, 26, 25);
+      this.cmdEEX.ForeColor = Color.Black;
+      this.cmdEEX.BackgroundImage = this.ImageList1.Images[26];
+      this.cmdEEX.PressedImage = this.ImageList1.Images[27];
+      this.cmdRS.Parent = (Control) this;
+      this.cmdRS.Text = "Pr_Rs_Pse";
+      this.cmdRS.Bounds = new Rectangle(7, 142, 26, 25);
+      this.cmdRS.ForeColor = Color.Black;
+      this.cmdRS.BackgroundImage = this.ImageList1.Images[28];
+      this.cmdRS.PressedImage = this.ImageList1.Images[29];
       this.cmdclE.Parent = (Control) this;
       this.cmdclE.Text = "Cle_Sst_Bst";
       this.cmdclE.Bounds = new Rectangle(40, 142, 26, 25);
@@ -135,12 +135,12 @@ namespace CalbeZo
       this.cmd9.ForeColor = Color.Black;
       this.cmd9.BackgroundImage = this.ImageList1.Images[38];
       this.cmd9.PressedImage = this.ImageList1.Images[39];
-      this.cmddev.Parent = (Control) this;
-      this.cmddev.Text = "Div_Z";
-      this.cmddev.Bounds = new Rectangle(205, 142, 26, 25);
-      this.cmddev.ForeColor = Color.Black;
-      this.cmddev.BackgroundImage = this.ImageList1.Images[40];
-      this.cmddev.PressedImage = this.ImageList1.Images[41];
+      this.cmddiv.Parent = (Control) this;
+      this.cmddiv.Text = "Div_Z";
+      this.cmddiv.Bounds = new Rectangle(205, 142, 26, 25);
+      this.cmddiv.ForeColor = Color.Black;
+      this.cmddiv.BackgroundImage = this.ImageList1.Images[40];
+      this.cmddiv.PressedImage = this.ImageList1.Images[41];
       this.cmdRDown.Parent = (Control) this;
       this.cmdRDown.Text = "Prgm_Rdown_Gto";
       this.cmdRDown.Bounds = new Rectangle(7, 183, 26, 25);
@@ -228,12 +228,12 @@ namespace CalbeZo
       this.cmdsub.ForeColor = Color.Black;
       this.cmdsub.BackgroundImage = this.ImageList1.Images[66];
       this.cmdsub.PressedImage = this.ImageList1.Images[67];
-      this.c6.Parent = (Control) this;
-      this.c6.Text = "Exit";
-      this.c6.Bounds = new Rectangle(7, 265, 26, 25);
-      this.c6.ForeColor = Color.Black;
-      this.c6.BackgroundImage = this.ImageList1.Images[68];
-      this.c6.PressedImage = this.ImageList1.Images[69];
+      this.cmdExit.Parent = (Control) this;
+      this.cmdExit.Text = "Exit";
+      this.cmdExit.Bounds = new Rectangle(7, 265, 26, 25);
+      this.cmdExit.ForeColor = Color.Black;
+      this.cmdExit.BackgroundImage = this.ImageList1.Images[68];
+      this.cmdExit.PressedImage = this.ImageList1.Images[69];
       this.cmdshow.Parent = (Control) this;
       this.cmdshow.Text = "Show";
       this.cmdshow.Bounds = new Rectangle(40, 265, 26, 25);
@@ -265,12 +265,12 @@ namespace CalbeZo
       this.cmdadd.BackgroundImage = this.ImageList1.Images[78];
       this.cmdadd.PressedImage = this.ImageList1.Images[79];
       // The backdrop behind the keys. It is disabled so it shows the keypad image without reacting
-      // to taps. 47 + 247 = 294, which matches the portrait form height set in Potrait.
-      this.cmdbutton.Parent = (Control) this;
-      this.cmdbutton.Bounds = new Rectangle(0, 47, 240, 247);
-      this.cmdbutton.ForeColor = Color.Black;
-      this.cmdbutton.Enabled = false;
-      this.cmdbutton.BackgroundImage = this.LandList.Images[0];
+      // to taps. 47 + 247 = 294, which matches the portrait form height set in Portrait.
+      this.cmdBackdrop.Parent = (Control) this;
+      this.cmdBackdrop.Bounds = new Rectangle(0, 47, 240, 247);
+      this.cmdBackdrop.ForeColor = Color.Black;
+      this.cmdBackdrop.Enabled = false;
+      this.cmdBackdrop.BackgroundImage = this.LandList.Images[0];
     }
 
     /// <summary>
@@ -284,7 +284,7 @@ namespace CalbeZo
       // Hidden rather than moved, because the 40 landscape slots are already taken by the other 38
       // keys and the two-row Enter key.
       this.cmdshow.Visible = false;
-      this.c6.Visible = false;
+      this.cmdExit.Visible = false;
       this.cmdamort.Left = 16;
       this.cmdamort.Top = 64;
       this.cmdint.Left = 45;
@@ -303,8 +303,8 @@ namespace CalbeZo
       this.cmd8.Top = 64;
       this.cmd9.Left = 248;
       this.cmd9.Top = 64;
-      this.cmddev.Left = 277;
-      this.cmddev.Top = 64;
+      this.cmddiv.Left = 277;
+      this.cmddiv.Top = 64;
       this.cmdprice.Left = 16;
       this.cmdprice.Top = 112;
       this.cmdytm.Left = 45;
@@ -315,8 +315,8 @@ namespace CalbeZo
       this.cmdsoyd.Top = 112;
       this.cmdDB.Left = 132;
       this.cmdDB.Top = 112;
-      this.A4.Left = 161;
-      this.A4.Top = 112;
+      this.cmdEEX.Left = 161;
+      this.cmdEEX.Top = 112;
       this.cmd4.Left = 190;
       this.cmd4.Top = 112;
       this.cmd5.Left = 219;
@@ -325,8 +325,8 @@ namespace CalbeZo
       this.cmd6.Top = 112;
       this.cmdmult.Left = 277;
       this.cmdmult.Top = 112;
-      this.A5.Left = 16;
-      this.A5.Top = 160;
+      this.cmdRS.Left = 16;
+      this.cmdRS.Top = 160;
       this.cmdclE.Left = 45;
       this.cmdclE.Top = 160;
       this.cmdRDown.Left = 74;
@@ -354,10 +354,10 @@ namespace CalbeZo
       this.cmdgoldf.Top = 209;
       this.cmdbluef.Left = 74;
       this.cmdbluef.Top = 209;
-      this.H6.Left = 103;
-      this.H6.Top = 209;
-      this.H7.Left = 132;
-      this.H7.Top = 209;
+      this.cmdSto.Left = 103;
+      this.cmdSto.Top = 209;
+      this.cmdRcl.Left = 132;
+      this.cmdRcl.Top = 209;
       this.cmd0.Left = 190;
       this.cmd0.Top = 209;
       this.cmddec.Left = 219;
@@ -380,10 +380,10 @@ namespace CalbeZo
       this.PictureBox1.Image = (Image) bitmap;
       // 47 + 194 = 241, the 240-pixel landscape form height plus one row. The backdrop starts just
       // under the 48-high banner.
-      this.cmdbutton.Bounds = new Rectangle(0, 47, 320, 194);
-      this.cmdbutton.BackgroundImage = this.MakeBitmap3(Color.White, 320, 194, 0, 47, "\\Program Files\\CalbeZo\\Horiznew2.bmp");
+      this.cmdBackdrop.Bounds = new Rectangle(0, 47, 320, 194);
+      this.cmdBackdrop.BackgroundImage = this.MakeBitmap(Color.White, 320, 194, 0, 47, "\\Program Files\\CalbeZo\\Horiznew2.bmp");
       // This must stay ahead of the WindowState and size changes below. Those raise Resize, and
-      // with the flag still false, Form1_Resize would call LandScape again from inside itself.
+      // with the flag still false, frm12C_Resize would call LandScape again from inside itself.
       this.bool_LandScape = true;
       Module2.bool_LandPtrt = true;
       // The form is maximized first, then sized to the 320x240 landscape screen.
@@ -397,11 +397,11 @@ namespace CalbeZo
     /// 61 + 41*row, one pixel lower than LoadImages places them. It also restores Show and Exit,
     /// the Enter images and the banner.
     /// </summary>
-    public void Potrait()
+    public void Portrait()
     {
       // These two keys were hidden by LandScape and only come back here.
       this.cmdshow.Visible = true;
-      this.c6.Visible = true;
+      this.cmdExit.Visible = true;
       this.cmdamort.Left = 7;
       this.cmdamort.Top = 61;
       this.cmdint.Left = 40;
@@ -412,10 +412,10 @@ namespace CalbeZo
       this.cmdrnd.Top = 61;
       this.cmdirr.Left = 139;
       this.cmdirr.Top = 61;
-      this.H6.Left = 172;
-      this.H6.Top = 61;
-      this.H7.Left = 205;
-      this.H7.Top = 61;
+      this.cmdSto.Left = 172;
+      this.cmdSto.Top = 61;
+      this.cmdRcl.Left = 205;
+      this.cmdRcl.Top = 61;
       this.cmdprice.Left = 7;
       this.cmdprice.Top = 102;
       this.cmdytm.Left = 40;
@@ -428,10 +428,10 @@ namespace CalbeZo
       this.cmdDB.Top = 102;
       this.cmdCHS.Left = 172;
       this.cmdCHS.Top = 102;
-      this.A4.Left = 205;
-      this.A4.Top = 102;
-      this.A5.Left = 7;
-      this.A5.Top = 143;
+      this.cmdEEX.Left = 205;
+      this.cmdEEX.Top = 102;
+      this.cmdRS.Left = 7;
+      this.cmdRS.Top = 143;
       this.cmdclE.Left = 40;
       this.cmdclE.Top = 143;
       this.cmdclx.Left = 73;
@@ -442,8 +442,8 @@ namespace CalbeZo
       this.cmd8.Top = 143;
       this.cmd9.Left = 172;
       this.cmd9.Top = 143;
-      this.cmddev.Left = 205;
-      this.cmddev.Top = 143;
+      this.cmddiv.Left = 205;
+      this.cmddiv.Top = 143;
       this.cmdRDown.Left = 7;
       this.cmdRDown.Top = 184;
       this.cmdSwap.Left = 40;
@@ -479,8 +479,8 @@ namespace CalbeZo
       this.cmd3.Top = 225;
       this.cmdsub.Left = 205;
       this.cmdsub.Top = 225;
-      this.c6.Left = 7;
-      this.c6.Top = 266;
+      this.cmdExit.Left = 7;
+      this.cmdExit.Top = 266;
       this.cmdshow.Left = 40;
       this.cmdshow.Top = 266;
       this.cmd0.Left = 106;
@@ -492,9 +492,9 @@ namespace CalbeZo
       this.cmdadd.Left = 205;
       this.cmdadd.Top = 266;
       // Matches the backdrop set in LoadImages. 47 + 247 = 294, the portrait form height below.
-      this.cmdbutton.Bounds = new Rectangle(0, 47, 240, 247);
-      this.cmdbutton.Enabled = false;
-      this.cmdbutton.BackgroundImage = this.LandList.Images[0];
+      this.cmdBackdrop.Bounds = new Rectangle(0, 47, 240, 247);
+      this.cmdBackdrop.Enabled = false;
+      this.cmdBackdrop.BackgroundImage = this.LandList.Images[0];
       // The fields go back to 226, the portrait width that LoadImages' grid spans (7 to 205 + 26 =
       // 231).
       this.txtdate.Width = 226;
@@ -507,7 +507,7 @@ namespace CalbeZo
       // The portrait banner comes from TopList, while the landscape banner is read from a file.
       this.PictureBox1.Image = this.TopList.Images[0];
       // This must come before the size changes, for the same reentrancy reason as in LandScape.
-      this.bool_Potrait = true;
+      this.bool_Portrait = true;
       Module2.bool_LandPtrt = false;
       // Normal rather than Maximized, so the explicit 240x294 size below takes effect.
       this.WindowState = FormWindowState.Normal;
@@ -516,16 +516,16 @@ namespace CalbeZo
     }
 
     /// <summary>
-    /// Runs on every resize, including the ones that LandScape and Potrait trigger themselves by
+    /// Runs on every resize, including the ones that LandScape and Portrait trigger themselves by
     /// setting WindowState, Height and Width. Orientation comes from the primary screen's shape,
     /// not the form's size. A resize that leaves the screen's shape unchanged therefore does
     /// nothing once the matching layout has been applied.
     /// </summary>
-    private void Form1_Resize(object sender, EventArgs e)
+    private void frm12C_Resize(object sender, EventArgs e)
     {
-      // Resizes that arrive before bool_Intialize is set are ignored, so no layout is applied
+      // Resizes that arrive before bool_Initialize is set are ignored, so no layout is applied
       // while it is false.
-      if (!this.bool_Intialize)
+      if (!this.bool_Initialize)
         return;
       // A square screen (width equal to height) counts as portrait.
       if (Screen.PrimaryScreen.Bounds.Width > Screen.PrimaryScreen.Bounds.Height)
@@ -536,14 +536,14 @@ namespace CalbeZo
         if (!this.bool_LandScape)
           this.LandScape();
         // Clearing the other flag makes the next switch back to portrait rebuild that layout.
-        this.bool_Potrait = false;
+        this.bool_Portrait = false;
       }
       else
       {
-        // Mirrors the landscape branch. Potrait sets bool_Potrait before it resizes the form, so
+        // Mirrors the landscape branch. Portrait sets bool_Portrait before it resizes the form, so
         // the nested Resize skips this call.
-        if (!this.bool_Potrait)
-          this.Potrait();
+        if (!this.bool_Portrait)
+          this.Portrait();
         // Clears the landscape flag so a later rotation runs LandScape again.
         this.bool_LandScape = false;
       }

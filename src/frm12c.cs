@@ -20,32 +20,32 @@ namespace CalbeZo
 			// These handlers only run after the constructor returns (Load fires when the form is
 			// first shown), so they can rely on every control created below.
 			this.Closed += new System.EventHandler(this.frm12C_Closed);
-			this.Load += new System.EventHandler(this.Form1_Load);
-			this.Resize += new System.EventHandler(this.Form1_Resize);
+			this.Load += new System.EventHandler(this.frm12C_Load);
+			this.Resize += new System.EventHandler(this.frm12C_Resize);
 			// The picture buttons are created before InitializeComponent, so every button field is
 			// non-null by the time the designer code and the handlers run.
-			this.cmdbutton = new PictureButton();
+			this.cmdBackdrop = new PictureButton();
 			this.cmdamort = new PictureButton();
 			this.cmdint = new PictureButton();
 			this.cmdnpv = new PictureButton();
 			this.cmdrnd = new PictureButton();
 			this.cmdirr = new PictureButton();
-			this.H6 = new PictureButton();
-			this.H7 = new PictureButton();
+			this.cmdSto = new PictureButton();
+			this.cmdRcl = new PictureButton();
 			this.cmdprice = new PictureButton();
 			this.cmdytm = new PictureButton();
 			this.cmdSL = new PictureButton();
 			this.cmdsoyd = new PictureButton();
 			this.cmdDB = new PictureButton();
 			this.cmdCHS = new PictureButton();
-			this.A4 = new PictureButton();
-			this.A5 = new PictureButton();
+			this.cmdEEX = new PictureButton();
+			this.cmdRS = new PictureButton();
 			this.cmdclE = new PictureButton();
 			this.cmdclx = new PictureButton();
 			this.cmd7 = new PictureButton();
 			this.cmd8 = new PictureButton();
 			this.cmd9 = new PictureButton();
-			this.cmddev = new PictureButton();
+			this.cmddiv = new PictureButton();
 			this.cmdRDown = new PictureButton();
 			this.cmdSwap = new PictureButton();
 			this.cmdBS = new PictureButton();
@@ -60,7 +60,7 @@ namespace CalbeZo
 			this.cmd2 = new PictureButton();
 			this.cmd3 = new PictureButton();
 			this.cmdsub = new PictureButton();
-			this.c6 = new PictureButton();
+			this.cmdExit = new PictureButton();
 			this.cmdshow = new PictureButton();
 			this.cmd0 = new PictureButton();
 			this.cmddec = new PictureButton();
@@ -487,7 +487,7 @@ namespace CalbeZo
 			}
 		}
 
-        private PictureButton _cmdbutton;
+        private PictureButton _cmdBackdrop;
         private PictureButton _cmdamort;
         private System.Windows.Forms.ImageList _ImageList1;
         private System.Windows.Forms.ImageList _EnterList;
@@ -498,22 +498,22 @@ namespace CalbeZo
         private PictureButton _cmdnpv;
         private PictureButton _cmdrnd;
         private PictureButton _cmdirr;
-        private PictureButton _H6;
-        private PictureButton _H7;
+        private PictureButton _cmdSto;
+        private PictureButton _cmdRcl;
         private PictureButton _cmdprice;
         private PictureButton _cmdytm;
         private PictureButton _cmdSL;
         private PictureButton _cmdsoyd;
         private PictureButton _cmdDB;
         private PictureButton _cmdCHS;
-        private PictureButton _A4;
-        private PictureButton _A5;
+        private PictureButton _cmdEEX;
+        private PictureButton _cmdRS;
         private PictureButton _cmdclE;
         private PictureButton _cmdclx;
         private PictureButton _cmd7;
         private PictureButton _cmd8;
         private PictureButton _cmd9;
-        private PictureButton _cmddev;
+        private PictureButton _cmddiv;
         private PictureButton _cmdRDown;
         private PictureButton _cmdSwap;
         private PictureButton _cmdBS;
@@ -528,16 +528,16 @@ namespace CalbeZo
         private PictureButton _cmd2;
         private PictureButton _cmd3;
         private PictureButton _cmdsub;
-        private PictureButton _c6;
+        private PictureButton _cmdExit;
         private PictureButton _cmdshow;
         private PictureButton _cmd0;
         private PictureButton _cmddec;
         private PictureButton _cmdE;
         private PictureButton _cmdadd;
 
-        bool bool_Intialize;
+        bool bool_Initialize;
 		bool bool_LandScape;
-		bool bool_Potrait;
+		bool bool_Portrait;
 		public bool toggle_f;
 		public bool toggle_g;
 		public bool bool_Pending;

@@ -13,7 +13,7 @@ namespace CalbeZo.Tests
         {
             var form = Calc.Open();
             Assert.Equal(41, form.Controls.OfType<PictureButton>().Count(key => key.Text != ""));
-            Assert.True(form.c6.Visible && form.cmdshow.Visible);
+            Assert.True(form.cmdExit.Visible && form.cmdshow.Visible);
             Assert.Equal(new Point(106, 225), form.cmd1.Location);
             Assert.Equal("0.00", form.txtdate.Text);
             Assert.Equal("RPN", form.lbl_Rpn_Alg.Text);
@@ -73,10 +73,10 @@ namespace CalbeZo.Tests
         {
             var form = Calc.Open();
             Assert.Equal(new Point(190, 160), form.cmd1.Location);
-            Assert.Equal(new Point(277, 64), form.cmddev.Location);
-            Assert.False(form.c6.Visible || form.cmdshow.Visible);
+            Assert.Equal(new Point(277, 64), form.cmddiv.Location);
+            Assert.False(form.cmdExit.Visible || form.cmdshow.Visible);
             Assert.Equal(new Size(320, 48), form.PictureBox1.Image.Size);
-            Assert.Equal(new Size(320, 194), form.cmdbutton.BackgroundImage.Size);
+            Assert.Equal(new Size(320, 194), form.cmdBackdrop.BackgroundImage.Size);
             Assert.Equal("3.00", Calc.Press(form, "1 Enter 2 Add"));
         }
 
