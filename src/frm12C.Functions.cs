@@ -264,7 +264,7 @@ namespace CalbeZo
                             // If n was stored above the counter, the next flow goes to slot n + 1,
                             // and counter and n stay equal. Counter 2 with n stored as 5 puts the
                             // flow in slot 6 and leaves both at 6.
-                            if (Module2.StackFinance[1] > (double)Module2.CashCounter)
+                            if (Module2.StackFinance[1] > Module2.CashCounter)
                                 Module2.CashCounter = (int)Math.Round(Module2.StackFinance[1]);
                             Module2.StackCashFlow[Module2.CashCounter + 1] = this.Stack.ReturnX();
                             Module2.CashCounter = Module2.CashCounter + 1;
@@ -285,7 +285,7 @@ namespace CalbeZo
                             loopTo = Module2.CashCounter;
                             int i;
                             for (i = loopFrom; i <= loopTo; i++)
-                                dbl_temp += Module2.StackCashFlow[i] / Math.Pow(1.0 + Module2.StackFinance[2] / 100.0, (double)i);
+                                dbl_temp += Module2.StackCashFlow[i] / Math.Pow(1.0 + Module2.StackFinance[2] / 100.0, i);
                             this.Write_Text(dbl_temp);
                             this.int_Status = 1;
                             break;
