@@ -102,14 +102,14 @@ namespace CalbeZo
 		/// <summary>
 		/// Inserts a code-65 instruction just after the line number held in the first three
 		/// characters of txtdate, with the line number parsed from str_temp as its target. The
-		/// count is raised before the 399 check, so Check_Errors(999) alone decides whether to
+		/// count is raised before the 399 check, so Check_Errors(ERRMAX) alone decides whether to
 		/// stop; it then goes back to 399.
 		/// </summary>
 		private void ShowDisplay()
 		{
 			Module2.int_PrgmCount = Module2.int_PrgmCount + 1;
 
-			if (Module2.int_PrgmCount > 399 && Conversions.ToBoolean(Check_Errors(999))) {
+			if (Module2.int_PrgmCount > 399 && Conversions.ToBoolean(Check_Errors(Module2.ERRMAX))) {
 				Module2.int_PrgmCount -= 1;
 				return;
 			}
@@ -183,7 +183,7 @@ namespace CalbeZo
 						break;
 				}
 			} else {
-				if (Conversions.ToBoolean(Check_Errors(999))) {
+				if (Conversions.ToBoolean(Check_Errors(Module2.ERRMAX))) {
 					return;
 				}
 			}
@@ -325,7 +325,7 @@ namespace CalbeZo
 				double dbl_irr;
 
                 // Holds flows 0..CashCounter inclusive, hence the +1. Financial.IRR throws unless
-                // the flows change sign, which leads to Check_Errors(998) and a return of 0.
+                // the flows change sign, which leads to Check_Errors(ERRIRR) and a return of 0.
                 double[] col = new double[Module2.CashCounter + 1];
 
 				for (i = 0; i <= Module2.CashCounter; i++ ) {
@@ -337,7 +337,7 @@ namespace CalbeZo
 				dbl_irr = dblReturn * 100;
 				functionReturnValue = dbl_irr;
 			} catch (Exception excep) {
-				Check_Errors(998);
+				Check_Errors(Module2.ERRIRR);
 				int_Status = 1;
 			}
 
@@ -760,7 +760,7 @@ namespace CalbeZo
 				couponRate = Module2.StackFinance[4] / 2;
 
 				if (Operators.CompareString(ValidateDate(51), "ERROR 8", false) == 0) {
-					Check_Errors(1000);
+					Check_Errors(Module2.ERRDATE);
 					return;
 				}
 
@@ -860,7 +860,7 @@ namespace CalbeZo
 
 			str_temp = ValidateDate(51);
 			if (Operators.CompareString(str_temp, "ERROR 8", false) == 0) {
-				Check_Errors(1000);
+				Check_Errors(Module2.ERRDATE);
 				int_Status = 1;
 				return functionReturnValue;
 			}

@@ -1084,11 +1084,11 @@ namespace CalbeZo
                 // In program mode no key is executed here. Each key that gets past CheckGoto is
                 // stored as a program step instead.
                 Module2.int_PrgmCount += 1;
-                // Past 399 steps, recording stops only when Check_Errors(999) returns true, and
+                // Past 399 steps, recording stops only when Check_Errors(ERRMAX) returns true, and
                 // the count goes back to 399.
                 if (Module2.int_PrgmCount > 399)
                 {
-                    if (Conversions.ToBoolean(Check_Errors(999)))
+                    if (Conversions.ToBoolean(Check_Errors(Module2.ERRMAX)))
                     {
                         Module2.int_PrgmCount -= 1;
                         return result;

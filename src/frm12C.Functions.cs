@@ -525,7 +525,7 @@ namespace CalbeZo
                             // matters.
                             if (Microsoft.VisualBasic.CompilerServices.Operators.CompareString(strValidDt, "ERROR 8", false) == 0)
                             {
-                                Check_Errors(1000);
+                                Check_Errors(Module2.ERRDATE);
                                 int_Status = 1;
                                 break;
                             }
@@ -1002,7 +1002,7 @@ namespace CalbeZo
                             break;
                         }
 
-                    case 999:
+                    case Module2.ERRMAX:
                         {
                             return 4;
                         }
@@ -1016,7 +1016,7 @@ namespace CalbeZo
                             break;
                         }
 
-                    case 998:
+                    case Module2.ERRIRR:
                         {
                             return 7;
                         }
@@ -1026,7 +1026,7 @@ namespace CalbeZo
                             return 5; // No interest rate solves the TVM equation
                         }
 
-                    case 1000:
+                    case Module2.ERRDATE:
                         {
                             return 8; // Invalid date
                         }

@@ -91,7 +91,7 @@ namespace CalbeZo
 					}
 					if (arr_Goto[a, 1] > Module2.int_PrgmCount)
 					{
-						Check_Errors(999);
+						Check_Errors(Module2.ERRMAX);
 						b = 0;
 						return b;
 					}
@@ -713,7 +713,7 @@ namespace CalbeZo
 		{
 			// The count is raised before the limit check, and lowered again past 399 steps.
 			Module2.int_PrgmCount += 1;
-			if (Module2.int_PrgmCount > 399 && Conversions.ToBoolean(Check_Errors(999)))
+			if (Module2.int_PrgmCount > 399 && Conversions.ToBoolean(Check_Errors(Module2.ERRMAX)))
 			{
 				Module2.int_PrgmCount -= 1;
 			}
@@ -762,7 +762,7 @@ namespace CalbeZo
 		void ShowFinance(int StoRcl, int fid)
 		{
 			Module2.int_PrgmCount += 1;
-			if (Module2.int_PrgmCount > 399 && Conversions.ToBoolean(Check_Errors(999)))
+			if (Module2.int_PrgmCount > 399 && Conversions.ToBoolean(Check_Errors(Module2.ERRMAX)))
 			{
 				Module2.int_PrgmCount -= 1;
 				return;
