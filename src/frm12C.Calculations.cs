@@ -271,7 +271,6 @@ namespace CalbeZo
 
 		public object Amortize()
 		{
-			object functionReturnValue = null;
 			// n holds the period count where amortization began. It is re-taken when n or
 			// StackFinance[1] is 0.
 			if (n == 0 | Module2.StackFinance[1] == 0) {
@@ -314,7 +313,7 @@ namespace CalbeZo
             // Subtracts the sum of the first loop term, so in the example above PV goes from 1000
             // to 910.
             Module2.StackFinance[3] = Module2.StackFinance[3] - int_counter;
-			return functionReturnValue;
+            return null;
 		}
 
 		public double TestIRR()
@@ -322,7 +321,6 @@ namespace CalbeZo
 			double functionReturnValue = 0;
 			try {
 				int i;
-				double dbl_irr;
 
                 // Holds flows 0..CashCounter inclusive, hence the +1. Financial.IRR throws unless
                 // the flows change sign, which leads to Check_Errors(ERRIRR) and a return of 0.
@@ -332,10 +330,7 @@ namespace CalbeZo
 					col[i] = Module2.StackCashFlow[i];
 				}
 
-                double dblguess = 0.1;
-                double dblReturn = Financial.IRR(ref col, (dblguess));
-				dbl_irr = dblReturn * 100;
-				functionReturnValue = dbl_irr;
+                functionReturnValue = Financial.IRR(ref col, 0.1) * 100;
 			} catch (Exception excep) {
 				Check_Errors(Module2.ERRIRR);
 				int_Status = 1;
@@ -346,7 +341,6 @@ namespace CalbeZo
 
 		public double CalculateNormalDist()
 		{
-			double functionReturnValue = 0;
 			double dblmean = -99;
 			double dblstd;
 			double x2;
@@ -366,10 +360,7 @@ namespace CalbeZo
 			dblmean = (dblmean - x1) / dblstd;
 			x2 = (x2 - x1) / dblstd;
 
-			double dbl2 = AreaBelow(x2) - AreaBelow(dblmean);
-
-			functionReturnValue = dbl2;
-			return functionReturnValue;
+			return AreaBelow(x2) - AreaBelow(dblmean);
 		}
 
 		/// <summary>
@@ -524,7 +515,6 @@ namespace CalbeZo
 		public string AddToDate()
 		{
 			//	This calculates Date2=Date1 + X (in days)
-			string functionReturnValue = null;
 			double dblDate;
 			string str_mydate = formatstringtodate(Conversions.ToString(Stack.ReturnY()));
 			if (Operators.CompareString(str_mydate, "ERROR 8", false) == 0) {
@@ -532,8 +522,7 @@ namespace CalbeZo
 			}
 
 			dblDate = AddDate(str_mydate);
-			functionReturnValue = Conversions.ToString(dblDate);
-			return functionReturnValue;
+			return Conversions.ToString(dblDate);
 		}
 
 		public string SubtractFromDate()
@@ -621,18 +610,13 @@ namespace CalbeZo
 		{
 			//	This adds X days to a date
 			//	dd.mmyyy + X
-			double functionReturnValue = 0;
-
 			DateTime dtmDate = Conversions.ToDate(str);
 			dtmDate = DateAndTime.DateAdd(DateInterval.Day, Stack.ReturnX(), dtmDate);
-			functionReturnValue = formatdatetostring(dtmDate);
-
-			return functionReturnValue;
+			return formatdatetostring(dtmDate);
 		}
 
 		public double formatdatetostring(DateTime mydate)
 		{
-			double functionReturnValue = default(double);
 			string[] MyArray = Strings.Split(Conversions.ToString(mydate), "/", -1, CompareMethod.Binary);
 			// With Sunday as the first day, DatePart gives Sunday = 1. This remaps it to Monday =
 			// 1 through Sunday = 7.
@@ -652,9 +636,7 @@ namespace CalbeZo
 				str_Date = MyArray[0] + "," + MyArray[1] + "," + MyArray[2] + " " + Conversions.ToString(int_temp);
 			}
 
-			functionReturnValue = Conversions.ToDouble(strTemp);
-
-			return functionReturnValue;
+			return Conversions.ToDouble(strTemp);
 		}
 
 		public string formatstringtodate(string str)
@@ -811,7 +793,6 @@ namespace CalbeZo
 			//		r	discount yield		(4)
 			//		b	bond maturity price	(100)
 			//		y	bond maturity		(49)
-			double functionReturnValue = 0;
 			double dbl_acc = 0.00001;
 			//	rate of convergence
 			double dbl_temp = r;
@@ -841,14 +822,11 @@ namespace CalbeZo
 				return -1;
 			}
 
-			functionReturnValue = 1 / dbl_temp - 1;
-
-			return functionReturnValue;
+			return 1 / dbl_temp - 1;
 		}
 
 		private double CalculateYTM()
 		{
-			double functionReturnValue = 0;
 			double ytm;
 			double time;
 			double pv;
@@ -862,7 +840,7 @@ namespace CalbeZo
 			if (Operators.CompareString(str_temp, "ERROR 8", false) == 0) {
 				Check_Errors(Module2.ERRDATE);
 				int_Status = 1;
-				return functionReturnValue;
+				return 0;
 			}
 
 			//	time = equivalent number of years
@@ -870,9 +848,7 @@ namespace CalbeZo
 			time = Math.Round(Conversions.ToDouble(str_temp) / 365);
 			// time is days/365 rounded to whole years, so 3650 days gives 10. A −1 from bondYTM
 			// comes back as −100.
-			double ret = bondYTM(pv, ytm, dbl_c, time);
-			functionReturnValue = ret * 100;
-			return functionReturnValue;
+			return bondYTM(pv, ytm, dbl_c, time) * 100;
 		}
 
 		/// <summary>
@@ -881,7 +857,6 @@ namespace CalbeZo
 		/// </summary>
 		private double CalculateInterest()
 		{
-			double functionReturnValue = 0;
 			try {
 				double guess;
 				double oldguess;
@@ -896,8 +871,7 @@ namespace CalbeZo
 				// With no payment, the rate has a closed form. PV = −100, FV = 200 and n = 2 give
 				// √2 − 1, about 41.42%.
 				if (x == 0) {
-					functionReturnValue = (Math.Pow(-(y / pv), 1 / z) - 1) * 100;
-					return functionReturnValue;
+					return (Math.Pow(-(y / pv), 1 / z) - 1) * 100;
 				}
 
 				if (!(pv == 0)) {
@@ -928,13 +902,12 @@ namespace CalbeZo
 					guess = oldguess;
 				}
 
-				functionReturnValue = oldguess * 100;
-				return functionReturnValue;
+				return oldguess * 100;
 
 			} catch (Exception excep) {
 			}
 
-			return functionReturnValue;
+			return 0;
 		}
 
 		/// <summary>
@@ -985,8 +958,7 @@ namespace CalbeZo
                 Module2.registers1.Show();
                 GC.Collect();
             } catch (Exception excep) {
-                Exception mye = excep;
-                Interaction.MsgBox(mye.Message, MsgBoxStyle.OkOnly, null);
+                Interaction.MsgBox(excep.Message, MsgBoxStyle.OkOnly, null);
             }
         }
     }

@@ -28,8 +28,7 @@ namespace CalbeZo
                 bool_Run = false;
                 bool_SingleStep = false;
                 {
-                    var withBlock = objButton;
-                    switch (withBlock.Text ?? "")
+                    switch (objButton.Text ?? "")
                     {
                         // Three-layer keys follow one pattern: f gives the base fid, no shift
                         // gives base+1 and g gives base+2 (here 16, 17, 18).
@@ -934,7 +933,6 @@ namespace CalbeZo
         /// </summary>
         public object Exec_Func(ref int fid)
         {
-            object result = default;
             int i;
             if (int_ProgMode == 0)
             {
@@ -1091,7 +1089,7 @@ namespace CalbeZo
                     if (Conversions.ToBoolean(Check_Errors(Module2.ERRMAX)))
                     {
                         Module2.int_PrgmCount -= 1;
-                        return result;
+                        return null;
                     }
                 }
 
@@ -1106,9 +1104,7 @@ namespace CalbeZo
                 // its slot is overwritten.
                 if (checked(Module2.int_PrgmCount - int_temp) > 1)
                 {
-                    int loopTo = Module2.int_PrgmCount;
-                    var loopTo1 = int_temp + 1;
-                    for (i = loopTo; i >= loopTo1; i += -1)
+                    for (i = Module2.int_PrgmCount; i >= int_temp + 1; i += -1)
                     {
                         // arr_Goto, arr_StoRcl and arr_Prgm shift together so that the entries at
                         // one index keep describing the same step.
@@ -1126,7 +1122,7 @@ namespace CalbeZo
                 txtdate.Text = AddZeroes(int_temp + 1) + "    " + Module2.str_FuncName[fid - 1];
             }
 
-            return result;
+            return null;
         }
 
         /// <summary>
@@ -1134,7 +1130,6 @@ namespace CalbeZo
         /// </summary>
         private int CheckAlgRpn(object fid)
         {
-            int result = default;
             FuncType = GetFuncType(Conversions.ToInteger(fid));
             // One-input functions skip this block, so they leave int_AlgStatus unchanged. When
             // int_AlgStatus is 2, any other key first runs through CheckType. A key other than Pct
@@ -1149,7 +1144,7 @@ namespace CalbeZo
                 else if (Conversions.ToBoolean(Operators.AndObject(int_AlgStatus == 2, Operators.CompareObjectEqual(fid, Module2.enum_FuncId.Pct, false))))
                 {
                     CheckType(Conversions.ToInteger(fid));
-                    return result;
+                    return 0;
                 }
                 else
                 {
@@ -1188,7 +1183,7 @@ namespace CalbeZo
                 CheckType(Conversions.ToInteger(fid));
             }
 
-            return result;
+            return 0;
         }
 
         /// <summary>
@@ -1269,8 +1264,7 @@ namespace CalbeZo
                 }
             }
 
-            object result = default;
-            return result;
+            return null;
         }
 
         /// <summary>
