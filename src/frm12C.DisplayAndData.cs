@@ -9,31 +9,31 @@ namespace CalbeZo
     {
         private void Func_Prefix()
         {
-            var db = new char[21];
-            var da = new char[11];
-            bool bot_00;
-            db = txtval.Text.ToCharArray();
+            var arr_Entry = new char[21];
+            var arr_Digits = new char[11];
+            bool bool_PastZeros;
+            arr_Entry = txtval.Text.ToCharArray();
             k = 0;
-            bot_00 = false;
+            bool_PastZeros = false;
             j = 0;
-            while (j <= Information.UBound(db, 1))
+            while (j <= Information.UBound(arr_Entry, 1))
             {
-                if (Operators.CompareString(Conversions.ToString(db[j]), "0", false) != 0)
-                    bot_00 = true;
+                if (Operators.CompareString(Conversions.ToString(arr_Entry[j]), "0", false) != 0)
+                    bool_PastZeros = true;
                 // Reading stops at the exponent marker or once 10 digits are held. Because k is
-                // checked before a digit is stored, da never gets more than 10 of its 11 slots
-                // filled.
-                if (Operators.CompareString(Conversions.ToString(db[j]), "E", false) == 0 || k > 9)
+                // checked before a digit is stored, arr_Digits never gets more than 10 of its 11
+                // slots filled.
+                if (Operators.CompareString(Conversions.ToString(arr_Entry[j]), "E", false) == 0 || k > 9)
                 {
                     break;
                 }
 
-                // Leading zeros are dropped, because bot_00 only turns true at the first character
-                // that is not '0'. Separators are skipped, so "4.102004" collects the digits
-                // 4102004.
-                if (Versioned.IsNumeric(db[j]) && bot_00)
+                // Leading zeros are dropped, because bool_PastZeros only turns true at the first
+                // character that is not '0'. Separators are skipped, so "4.102004" collects the
+                // digits 4102004.
+                if (Versioned.IsNumeric(arr_Entry[j]) && bool_PastZeros)
                 {
-                    da[k] = db[j];
+                    arr_Digits[k] = arr_Entry[j];
                     k++;
                 }
 
@@ -49,7 +49,7 @@ namespace CalbeZo
                 j = k;
                 while (j <= 9)
                 {
-                    da[j] = '0';
+                    arr_Digits[j] = '0';
                     j++;
                 }
             }
@@ -58,12 +58,12 @@ namespace CalbeZo
             j = 0;
             do
             {
-                txtdate.Text = txtdate.Text + Conversions.ToString(da[j]);
+                txtdate.Text = txtdate.Text + Conversions.ToString(arr_Digits[j]);
                 j++;
             }
             while (j <= 9);
 
-            // to avoid the error that shows up during the fucntion
+            // to avoid the error that shows up during the function
             if (Environment.OSVersion.Version.Major >= 4)
             {
                 j = 0;

@@ -75,7 +75,7 @@ namespace CalbeZo
                             dbl_temp1 = Module2.StackRegister[4] / Module2.StackRegister[1] - dbl_temp * (Module2.StackRegister[2] / Module2.StackRegister[1]);
                             // X is captured before the correlation is written, so the estimate
                             // uses the value entered.
-                            double returnY = Stack.ReturnX();
+                            double dbl_Entered = Stack.ReturnX();
                             // Correlation coefficient r, left in Y by the push that follows.
                             this.Write_Text((Module2.StackRegister[6] - Module2.StackRegister[2] * Module2.StackRegister[4] / Module2.StackRegister[1])
                                 / Math.Sqrt((Module2.StackRegister[3] - Math.Pow(Module2.StackRegister[2], 2.0) / Module2.StackRegister[1])
@@ -83,7 +83,7 @@ namespace CalbeZo
                             this.Stack.PushStack();
                             
                             // Estimated x for the entered y: (y − a)/b.
-                            this.Write_Text((returnY - dbl_temp1) / dbl_temp);
+                            this.Write_Text((dbl_Entered - dbl_temp1) / dbl_temp);
                             break;
                         }
 
@@ -91,14 +91,14 @@ namespace CalbeZo
                         {
                             dbl_temp = (Module2.StackRegister[6] - Module2.StackRegister[2] * Module2.StackRegister[4] / Module2.StackRegister[1]) / (Module2.StackRegister[3] - System.Math.Pow(Module2.StackRegister[2], 2.0) / Module2.StackRegister[1]);
                             dbl_temp1 = Module2.StackRegister[4] / Module2.StackRegister[1] - dbl_temp * (Module2.StackRegister[2] / Module2.StackRegister[1]);
-                            double returnY = Stack.ReturnX();
+                            double dbl_Entered = Stack.ReturnX();
                             this.Write_Text((Module2.StackRegister[6] - Module2.StackRegister[2] * Module2.StackRegister[4] / Module2.StackRegister[1])
                                 / Math.Sqrt((Module2.StackRegister[3] - Math.Pow(Module2.StackRegister[2], 2.0) / Module2.StackRegister[1])
                             * (Module2.StackRegister[5] - Math.Pow(Module2.StackRegister[4], 2.0) / Module2.StackRegister[1])));
                             this.Stack.PushStack();
 
                             // Estimated y for the entered x: a + b·x.
-                            this.Write_Text(dbl_temp1 + dbl_temp * returnY);
+                            this.Write_Text(dbl_temp1 + dbl_temp * dbl_Entered);
                             break;
                         }
 
@@ -132,14 +132,13 @@ namespace CalbeZo
                     case 43:
                         {
                             dbl_temp1 = 0.0;
-                            int loopFrom = 0;
                             // Applies the rate i/(100n) to the remaining balance once per year up
                             // to year X. With i 200 and n 5 the rate is 40 %, giving 4000 then
                             // 2400 on PV 10000. The checked cast throws OverflowException for a
                             // year outside int range.
                             int loopTo = (int)Math.Round(this.Stack.ReturnX() - 1.0);
                             int j;
-                            for (j = loopFrom; j <= loopTo; j++)
+                            for (j = 0; j <= loopTo; j++)
                             {
                                 dbl_temp = (Module2.StackFinance[3] - dbl_temp1) * (Module2.StackFinance[2] / (100.0 * Module2.StackFinance[1]));
                                 dbl_temp1 += dbl_temp;
@@ -179,7 +178,6 @@ namespace CalbeZo
 
         public void Func_Others(int fid)
         {
-            int loopFrom;
             int loopTo;
             string strValidDt;
             checked
@@ -236,10 +234,9 @@ namespace CalbeZo
 
                             if (Module2.CashCounter >= 1)
                             {
-                                loopFrom = 0;
                                 loopTo = (int)Math.Round(this.Stack.ReturnX() - 1.0);
                                 int j;
-                                for (j = loopFrom; j <= loopTo; j++)
+                                for (j = 0; j <= loopTo; j++)
                                 {
                                     // Copies the latest cash flow forward. With CashCounter 2 and
                                     // X 3, slots 2, 3 and 4 end up holding the same amount; the j
@@ -281,10 +278,8 @@ namespace CalbeZo
                         {
 
                             dbl_temp = 0.0;
-                            loopFrom = 0;
-                            loopTo = Module2.CashCounter;
                             int i;
-                            for (i = loopFrom; i <= loopTo; i++)
+                            for (i = 0; i <= Module2.CashCounter; i++)
                                 dbl_temp += Module2.StackCashFlow[i] / Math.Pow(1.0 + Module2.StackFinance[2] / 100.0, i);
                             this.Write_Text(dbl_temp);
                             this.int_Status = 1;
@@ -887,22 +882,20 @@ namespace CalbeZo
 
                     case 28:
                         {
-                            int k1 = 0;
-                            int j1 = 0;
-                            int loopFrom = 0;
-                            int loopTo = Module2.CashCounter;
+                            int positiveCount = 0;
+                            int negativeCount = 0;
                             int i;
-                            for (i = loopFrom; i <= loopTo; i++)
+                            for (i = 0; i <= Module2.CashCounter; i++)
                             {
                                 if (Module2.StackCashFlow[i] > 0.0)
-                                    k1 = checked(k1 + 1);
+                                    positiveCount = checked(positiveCount + 1);
                                 if (Module2.StackCashFlow[i] < 0.0)
-                                    j1 = checked(j1 + 1);
+                                    negativeCount = checked(negativeCount + 1);
                             }
 
                             // IRR needs at least one positive and one negative flow (error 3), and
                             // n a whole number from 0 to 30 (error 6).
-                            if (k1 == 0 | j1 == 0)
+                            if (positiveCount == 0 | negativeCount == 0)
                                 return 3;
                             if (Module2.StackFinance[1] < 0.0 | Module2.StackFinance[1] > 30.0 | Math.Abs(Module2.StackFinance[1]) - Math.Floor(Math.Abs(Module2.StackFinance[1])) > 0.0)
                                 return 6;
@@ -1043,7 +1036,6 @@ namespace CalbeZo
 
         public object SingleStep()
         {
-            object returnValue = default;
             checked
             {
                 if (this.int_ProgMode != 0)
@@ -1115,7 +1107,7 @@ namespace CalbeZo
 
             }
 
-            return returnValue;
+            return null;
         }
     }
 }

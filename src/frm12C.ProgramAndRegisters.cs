@@ -10,7 +10,6 @@ namespace CalbeZo
 	{
 		public object BackStep()
 		{
-			object a = default;
 			if (int_ProgMode != 0)
 			{
 				// From 000 the display wraps to the last step. int_temp is one past the step being
@@ -36,7 +35,7 @@ namespace CalbeZo
 						{
 							txtdate.Text = txtdate.Text + Module2.str_FuncName[arr_StoRcl[int_temp - 1, 0] - 1];
 							// Finance operators carry no register number, so the line ends here.
-							return a;
+							return null;
 						}
 						// Registers 10 and up are shown as ".n".
 						if (arr_StoRcl[int_temp - 1, 1] > 9)
@@ -52,78 +51,72 @@ namespace CalbeZo
 					}
 				}
 			}
-			return a;
+			return null;
 		}
 		object Run()
 		{
 			int_ProgMode = 0;
-			// Step 0 holds a jump so that landing on index 0 ends the run through the a == 0 test
-			// below.
+			// Step 0 holds a jump so that landing on index 0 ends the run through the step == 0
+			// test below.
 			arr_Prgm[0] = 65;
 			if (int_Start == 0)
 				int_Start = 1;
 			int_Finish = Module2.int_PrgmCount;
 			int_Status = 2;
-			h = 0;
+			int_JumpDepth = 0;
 			RunProgram();
-			object a = default;
-			return a;
+			return null;
 		}
 		int RunProgram()
 		{
-			int b = default;
-			int g = int_Start;
-			int a;
-			int c = int_Finish;
-			a = g;
-			for (; a <= c; a += 1)
+			int step = int_Start;
+			int last = int_Finish;
+			for (; step <= last; step += 1)
 			{
-				int e = arr_Prgm[a];
-				if (e == 65)
+				int code = arr_Prgm[step];
+				if (code == 65)
 				{
 					// A target of 0, or reaching step 0, ends the run and rearms the next one at
 					// step 1.
-					if (arr_Goto[a, 1] == 0 | a == 0)
+					if (arr_Goto[step, 1] == 0 | step == 0)
 					{
 						int_Start = 1;
-						b = 0;
-						return b;
+						return 0;
 					}
-					if (arr_Goto[a, 1] > Module2.int_PrgmCount)
+					if (arr_Goto[step, 1] > Module2.int_PrgmCount)
 					{
 						Check_Errors(Module2.ERRMAX);
-						b = 0;
-						return b;
+						return 0;
 					}
-					// A jump to the same or an earlier step recurses over target..a. A forward
-					// jump instead sets a so the loop increment lands on the target.
-					if (arr_Goto[a, 1] <= a)
+					// A jump to the same or an earlier step recurses over target..step. A forward
+					// jump instead sets step so the loop increment lands on the target.
+					if (arr_Goto[step, 1] <= step)
 					{
 						if (bool_SingleStep)
 						{
-							int_StepCnt = arr_Goto[a, 1] - 1;
+							int_StepCnt = arr_Goto[step, 1] - 1;
 							break;
 						}
 
-						int_Start = arr_Goto[a, 1];
-						int_Finish = a;
-						// h counts nested backward jumps and is kept in a field. Past 20 the run
-						// returns instead of recursing deeper; h is reset there and as each run
-						// starts.
-						h += 1;
+						int_Start = arr_Goto[step, 1];
+						int_Finish = step;
+						// int_JumpDepth counts nested backward jumps and is kept in a field. Past 20 the
+						// run returns instead of recursing deeper; int_JumpDepth is reset there and as
+						// each run starts.
+						int_JumpDepth += 1;
 
-						if (h > 20)
+						if (int_JumpDepth > 20)
 						{
-							h = 0;
-							return b;
+							int_JumpDepth = 0;
+							return 0;
 						}
 						RunProgram();
 					}
 					else
 					{
-						int_Start = arr_Goto[a, 1];
+						int_Start = arr_Goto[step, 1];
 						int_Finish = Module2.int_PrgmCount;
-						a = arr_Goto[a, 1] - 1;
+						step = arr_Goto[step, 1] - 1;
 						if (bool_SingleStep)
 						{
 							int_StepCnt = int_Start - 1;
@@ -135,111 +128,109 @@ namespace CalbeZo
 				{
 					// At the last step the next run starts again at 1. Elsewhere, outside single
 					// step, the run halts and the next one resumes at the following step.
-					if (e == 53)
-						if (int_Start == Module2.int_PrgmCount | a == Module2.int_PrgmCount)
+					if (code == 53)
+						if (int_Start == Module2.int_PrgmCount | step == Module2.int_PrgmCount)
 						{
 							if (bool_SingleStep)
 							{
-								b = 0;
-								return b;
+								return 0;
 							}
 
 							int_Start = 1;
 						}
 						else if (bool_SingleStep)
-							int_StepCnt = a;
+							int_StepCnt = step;
 						else
 						{
-							int_Start = a + 1;
+							int_Start = step + 1;
 							break;
 						}
-					else if (e == 71)
+					else if (code == 71)
 					{
-						// When X is nonzero, the following step is skipped by advancing a once
+						// When X is nonzero, the following step is skipped by advancing step once
 						// more.
 						if (Stack.ReturnX() != 0d)
 							if (bool_SingleStep)
-								int_StepCnt = a + 1;
+								int_StepCnt = step + 1;
 							else
 							{
-								a = a + 1;
+								step = step + 1;
 							}
 					}
-					else if (e == 68)
+					else if (code == 68)
 					{
 						// When X is greater than Y, the following step is skipped.
 						if (Stack.ReturnX() > Stack.ReturnY())
 							if (bool_SingleStep)
-								int_StepCnt = a + 1;
+								int_StepCnt = step + 1;
 							else
 							{
-								a = a + 1;
+								step = step + 1;
 							}
 					}
-					else if (e == 91 || e == 92)
+					else if (code == 91 || code == 92)
 					{
-						if (arr_Prgm[a] == 91)
+						if (arr_Prgm[step] == 91)
 							FuncSTO();
 						else
 						{
 							FuncRCL();
 						}
 
-						int f;
-						if (arr_StoRcl[a, 0] == 14 | arr_StoRcl[a, 0] == 15 | arr_StoRcl[a, 0] == 12 | arr_StoRcl[a, 0] == 13)
+						int key;
+						if (arr_StoRcl[step, 0] == 14 | arr_StoRcl[step, 0] == 15 | arr_StoRcl[step, 0] == 12 | arr_StoRcl[step, 0] == 13)
 						{
-							Exec_Func(ref arr_StoRcl[a, 0]);
+							Exec_Func(ref arr_StoRcl[step, 0]);
 							// The register is replayed as keys. A stored value of 10 + n is ".n",
 							// sent as key 11 and then key n + 1, so 13 becomes keys 11 and 4. A
 							// plain register n is key n + 1.
-							if (arr_StoRcl[a, 1] > 9)
+							if (arr_StoRcl[step, 1] > 9)
 							{
-								f = 11;
-								Exec_Func(ref f);
-								f = arr_StoRcl[a, 1] - 10 + 1;
-								Exec_Func(ref f);
+								key = 11;
+								Exec_Func(ref key);
+								key = arr_StoRcl[step, 1] - 10 + 1;
+								Exec_Func(ref key);
 							}
 							else
 							{
-								f = arr_StoRcl[a, 1] + 1;
-								Exec_Func(ref f);
+								key = arr_StoRcl[step, 1] + 1;
+								Exec_Func(ref key);
 							}
 						}
-						else if (arr_StoRcl[a, 0] == 17 | arr_StoRcl[a, 0] == 20 | arr_StoRcl[a, 0] == 23 | arr_StoRcl[a, 0] == 26 | arr_StoRcl[a, 0] == 29)
-							Exec_Func(ref arr_StoRcl[a, 0]);
+						else if (arr_StoRcl[step, 0] == 17 | arr_StoRcl[step, 0] == 20 | arr_StoRcl[step, 0] == 23 | arr_StoRcl[step, 0] == 26 | arr_StoRcl[step, 0] == 29)
+							Exec_Func(ref arr_StoRcl[step, 0]);
 						else
 						{
-							if (arr_StoRcl[a, 1] > 9)
+							if (arr_StoRcl[step, 1] > 9)
 							{
-								f = 11;
-								Exec_Func(ref f);
-								f = arr_StoRcl[a, 1] - 10 + 1;
-								Exec_Func(ref f);
+								key = 11;
+								Exec_Func(ref key);
+								key = arr_StoRcl[step, 1] - 10 + 1;
+								Exec_Func(ref key);
 							}
 							else
 							{
-								f = arr_StoRcl[a, 1] + 1;
-								Exec_Func(ref f);
+								key = arr_StoRcl[step, 1] + 1;
+								Exec_Func(ref key);
 							}
 						}
 					}
 					else
 					{
-						Exec_Func(ref arr_Prgm[a]);
+						Exec_Func(ref arr_Prgm[step]);
 					}
 				}
 
-				// Setting a to -1 makes the next pass read step 0, which stops the run.
+				// Setting step to -1 makes the next pass read step 0, which stops the run.
 				if (int_Start == 0)
-					a = -1;
+					step = -1;
 			}
 
 			// Reaching the end rearms the next run at step 1.
-			if (int_Start == Module2.int_PrgmCount | a >= Module2.int_PrgmCount)
+			if (int_Start == Module2.int_PrgmCount | step >= Module2.int_PrgmCount)
 				int_Start = 1;
 
-			b = 1;
-			return b;
+			return 1;
 		}
 		void Enter()
 		{
@@ -292,14 +283,14 @@ namespace CalbeZo
 			str_temp = txtval.Text;
 			if (Strings.InStr(str_temp, "E", CompareMethod.Binary) != 0)
 			{
-				// a is the 1-based position of E. Two exponent digits are allowed, one more if a
+				// ePos is the 1-based position of E. Two exponent digits are allowed, one more if a
 				// minus follows E. "1.5E12" gives 6 and "1.5E-12" gives 7.
-				int a = Strings.InStr(str_temp, "E", CompareMethod.Binary);
-				if (Strings.InStr(a, str_temp, "-", CompareMethod.Binary) != 0)
-					int_Mxlen = a + 3;
+				int ePos = Strings.InStr(str_temp, "E", CompareMethod.Binary);
+				if (Strings.InStr(ePos, str_temp, "-", CompareMethod.Binary) != 0)
+					int_Mxlen = ePos + 3;
 				else
 				{
-					int_Mxlen = a + 2;
+					int_Mxlen = ePos + 2;
 				}
 			}
 			else if (Strings.InStr(str_temp, ".", CompareMethod.Binary) != 0 & Strings.InStr(str_temp, "-", CompareMethod.Binary) != 0)
@@ -351,10 +342,10 @@ namespace CalbeZo
 					return ;
 				}
 				j = int_temp;
-				int a = Module2.int_PrgmCount;
+				int last = Module2.int_PrgmCount;
 				// Each later step moves down one slot. The last copy reads slot count + 1, which
 				// lies past the final step.
-				for (; j <= a; j += 1)
+				for (; j <= last; j += 1)
 				{
 					arr_Prgm[j] = arr_Prgm[j + 1];
 					arr_Goto[j, 0] = arr_Goto[j + 1, 0];
@@ -735,8 +726,8 @@ namespace CalbeZo
 				if (Module2.int_PrgmCount - int_temp > 1)
 				{
 					j = Module2.int_PrgmCount;
-					int a = int_temp + 1;
-					for (; j >= a; j += -1)
+					int first = int_temp + 1;
+					for (; j >= first; j += -1)
 					{
 						arr_Prgm[j] = arr_Prgm[j - 1];
 						arr_Goto[j, 0] = arr_Goto[j - 1, 0];
@@ -768,12 +759,12 @@ namespace CalbeZo
 				return;
 			}
 			int_temp = Conversions.ToInteger(Strings.Mid(txtdate.Text, 1, 3));
-			int a;
+			int first;
 			if (Module2.int_PrgmCount - int_temp > 1)
 			{
 				j = Module2.int_PrgmCount;
-				a = int_temp + 1;
-				for (; j >= a; j += -1)
+				first = int_temp + 1;
+				for (; j >= first; j += -1)
 				{
 					arr_Prgm[j] = arr_Prgm[j - 1];
 					arr_Goto[j, 0] = arr_Goto[j - 1, 0];
@@ -884,6 +875,6 @@ namespace CalbeZo
 				}
 			}
 		}
-		private int h;
+		private int int_JumpDepth;
 	}
 }
