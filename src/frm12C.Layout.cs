@@ -377,7 +377,7 @@ namespace CalbeZo
       // throws if the file is missing, which would abort the rest of this layout.
       Bitmap bitmap = new Bitmap("\\Program Files\\CalbeZo\\Top1.bmp");
       this.PictureBox1.ClientSize = new Size(320, 48);
-      this.PictureBox1.Image = (Image) bitmap;
+      this.PictureBox1.Image = bitmap;
       // 47 + 194 = 241, the 240-pixel landscape form height plus one row. The backdrop starts just
       // under the 48-high banner.
       this.cmdBackdrop.Bounds = new Rectangle(0, 47, 320, 194);
